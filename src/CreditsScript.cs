@@ -1,0 +1,22 @@
+/*
+ * Runs the credits screen: Back plays the menu click and returns to the main menu.
+ */
+using UnityEngine;
+
+using UnityEngine.UI;
+using valteNia;
+
+public class CreditsScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	
+	public void SelectBack()
+	{
+		MenuSoundManager.Instance.PlayMenuClick();
+		UIStateManager.Manager.SwapToMainMenu();
+	}
+}

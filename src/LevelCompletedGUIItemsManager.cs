@@ -1,0 +1,124 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The level-complete screen: it adds a fixed win bonus to the score, saves the best score and
+/// coins, and sets the stars.
+/// </summary>
+public class LevelCompletedGUIItemsManager : GUIItemsManager 
+{
+	//=========>>>>DATAMEMBERS
+	public Texture2D[] _Stars;
+	public GUIItemImage _StarsImage;
+	public GUIText _score;
+	public GUIText _Best;
+	public int _1StarTarget;
+	public int _2StarsTarget;
+	public int _3StarsTarget;
+	private ScoresHandler mScoresHandler;
+	private GameManager _GameManager;
+	private int mCurrentScore=0;
+	private int miWinBonus = 1000;
+	//=========>>>>FUNCTIONS
+	/*      MonoBehavbiour ===========>>>>*/
+	// Use this for initialization
+	#region MonoBehavbiour
+	void Start () 
+	{
+		Init();
+		_GameManager = GameManager.instance;
+		mScoresHandler = _GameManager._ScoreHandler;
+		// Same formula as game over plus 1000; for example 25 coins and 830 distance give 2080.
+		mCurrentScore = (mScoresHandler._TotalCoinsCount * 10) + ((int)mScoresHandler._fDisplayDistance)+miWinBonus;
+		_score.text = mCurrentScore+" ";
+		if (mCurrentScore > PlayerPrefs.GetInt("Best"))
+		{
+			PlayerPrefs.SetInt ("Best", mCurrentScore);
+			_Best.text =""+mCurrentScore;
+		}
+		else
+		{
+			_Best.text = ""+PlayerPrefs.GetInt("Best");
+		}
+		mScoresHandler._CompleteCollectableCoins += mScoresHandler._TotalCoinsCount;
+		PlayerPrefs.SetInt("TotalGameCoins" , mScoresHandler._CompleteCollectableCoins);
+		
+		SetStars();
+	}
+	#endregion
+	private void SetStars()
+	{
+		// Stars are stored per level under a key like "3LevelNumber", where the level number
+		// starts at 1.
+		int _Level = (_GameManager._ObstacleManager._iLevelToLoad+1);
+		
+		// Dividing by 1 means every coin must be collected for 3 stars, and half of them (integer
+		// division) for 2; a new result overwrites a better stored one.
+		if (mScoresHandler._TotalCoinsCount >= (_GameManager._CoinsGenerator._iNumberofCoinsToGen/1) )
+		{
+			_StarsImage.GetComponent<GUITexture>().texture = _Stars[2];
+			PlayerPrefs.SetInt(_Level+"LevelNumber" , 3);
+		}
+		else if (mScoresHandler._TotalCoinsCount >= (_GameManager._CoinsGenerator._iNumberofCoinsToGen/2) )
+		{
+			_StarsImage.GetComponent<GUITexture>().texture = _Stars[1];
+			PlayerPrefs.SetInt(_Level+"LevelNumber" , 2);
+		}
+		else 
+		{
+			_StarsImage.GetComponent<GUITexture>().texture = _Stars[0];
+			PlayerPrefs.SetInt(_Level+"LevelNumber" , 1);
+		}
+	}
+	/*      Events ===========>>>>*/
+	#region Events
+	/// <summary>
+	/// Sound
+	/// </summary>
+	/// <param name="item"></param>
+
+	public override void OnSelectedEvent(GUIItem item)
+	{
+		AudioHandler.AudioInstance.PlayButtonClickSoundSound();
+		if (meState == eGUI_ITEMS_MANAGER_STATE.Settled)
+		{
+			if (item.name == "RetryButton")
+			{
+				_GameManager._eGamestates = eGameStates.eGameReady ;
+				_GameManager._PathPoolManager.ResetthePath();
+				_GameManager._PlayerController.ResetPlayer();
+				_GameManager._EnvirornmentHandler.ResetEnvirornment();
+				_GameManager._ObstacleManager.ResetObstacles();
+				// Unlike the game-over retry, this does not reset the level time, coins, or
+				// distance.
+				_screenManager.LoadScreen("GamePlayScreen");
+			}
+			else if (item.name == "HomeButton")
+			{
+				_screenManager.LoadScreen("HomeScreen");
+				Application.LoadLevel("Runner");
+			}
+			else if (item.name == "NextButton")
+			{
+				StartCoroutine(Delay());
+
+			}
+		}
+
+	}
+	#endregion
+	IEnumerator Delay()
+	{
+		// A wait of 0 still pushes the level change to the next frame.
+		yield return new WaitForSeconds(0);
+		_GameManager._ObstacleManager._iLevelToLoad++;
+		print("_iLevelToLoad = " + _GameManager._ObstacleManager._iLevelToLoad);
+		_GameManager._eGamestates = eGameStates.eGameReady ;
+		_GameManager._PathPoolManager.ResetthePath();
+		_GameManager._PlayerController.ResetPlayer();
+		_GameManager._EnvirornmentHandler.ResetEnvirornment();
+		_GameManager._ObstacleManager.LoadNextLevelObstacles();
+		_GameManager._LevelEdit.ResetLevelTime();
+		_screenManager.LoadScreen("GamePlayScreen");
+	}
+}

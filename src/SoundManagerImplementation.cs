@@ -1,0 +1,101 @@
+/*
+ * Finds the MusicBox and SoundFXBox scene objects on Awake and forwards play, pause, resume, stop,
+ * slow-down and game-pause calls to their players. It is reached through SoundManager.Instance.
+ * OnDestroy runs the callback that lets SoundManager drop its reference.
+ */
+using UnityEngine;
+
+public class SoundManagerImplementation : MonoBehaviour
+{
+	public delegate void DestroyCallBack();
+	public DestroyCallBack _DestroyCallBack;
+	
+	#region Implementation
+	
+	[HideInInspector]
+	public SFXPlayer mSoundFXPlayer;
+	[HideInInspector]
+	public MusicPlayer mBGMusicPlayer;
+	
+	void Awake()
+	{
+		// The lookup happens once in Awake, so both boxes must already be in the scene when
+		// Instance is first read. If one is missing, its field stays null and the null-checked
+		// calls do nothing for it.
+		GameObject music = GameObject.Find("MusicBox");
+		if(music != null)
+			mBGMusicPlayer = music.GetComponent<MusicPlayer>();
+		
+		music = GameObject.Find("SoundFXBox");
+		if(music != null)
+			mSoundFXPlayer = music.GetComponent<SFXPlayer>();
+	}
+	
+	
+	public void PlaySFX(string pString = "", float pVolume = 1f)
+	{
+		if(mSoundFXPlayer != null)
+		{
+			mSoundFXPlayer.PlaySound(pString,pVolume);
+		}
+	}
+	
+	public void PlayBGMusic(string pString = "", float pVolume = 1f)
+	{
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.PlaySound(pString,1f);
+	}
+
+	public void OnPause()
+	{
+		if(mSoundFXPlayer != null)
+			mSoundFXPlayer.Pause();
+
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.Pause();
+	}
+	
+	public void OnResume()
+	{
+		if(mSoundFXPlayer != null)
+			mSoundFXPlayer.Resume();
+		
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.Resume();
+	}
+	
+	public void OnSlowDown(bool pState)
+	{
+		mBGMusicPlayer.OnSlowDown(pState);
+		mSoundFXPlayer.OnSlowDown(pState);
+	}
+
+	public void OnStop()
+	{
+		if(mSoundFXPlayer != null)
+			mSoundFXPlayer.Stop();
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.Stop();
+	}
+
+	public void GamePaused()
+	{
+		mBGMusicPlayer.GamePaused();
+		mSoundFXPlayer.GamePaused();
+	}
+	
+	public void GameResumed()
+	{
+		mBGMusicPlayer.GameResumed();
+		mSoundFXPlayer.GameResumed();
+	}
+	
+	
+	#endregion
+	
+	void OnDestroy()
+	{
+		if(_DestroyCallBack != null)
+			_DestroyCallBack();
+	}
+}
