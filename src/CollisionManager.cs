@@ -195,7 +195,7 @@ public class CollisionManager : MonoBehaviour {
 			
 		case "End":
 			Debug.Log(other.gameObject.tag);
-			mPlayerController.GameOverEvent();
+			mPlayerController.Celeberate();
 			mGameManager._eLevelStatus=eLevelStatus.Success;
 			mGameManager._eCameraStatus=eCameraStatus.eRotate;
 		break;

@@ -6,7 +6,7 @@ using UnityEngine;
 
 [AddComponentMenu("Image Effects/Color Adjustments/Color Correction (Ramp)")]
 [ExecuteInEditMode]
-public class ColorCorrectionEffect : ImageEffectBase
+public class ColorCorrectionEffect : FXMakerImageEffectBase
 {
 	public Texture textureRamp;
 	

@@ -27,8 +27,7 @@ public class LevelSelectionGUIItemsmanager : GUIItemsManager
 		_GameManager = GameManager.instance;
 		_GameManager._eapageStatus = ePageStatus.LevelIntroPage;
 
-		// Input must be turned on again on every way out; Back does this, but Play closes the
-		// managers instead.
+		// Input must be turned on again on every way out (Back and Play do this).
 		LevelScreenHandler.Instance.mLevelSubScreenManager.DisableInput();
 		GameManager.instance._MainScreenManger.DisableInput();
 	}
@@ -47,6 +46,7 @@ public class LevelSelectionGUIItemsmanager : GUIItemsManager
 			{
 				LevelScreenHandler.Instance.mLevelSubScreenManager.closeScreenManager();
 				_screenManager.closeScreenManager();
+				GameManager.instance._MainScreenManger.EnableInput ();
 				GameManager.instance._eGamestates = eGameStates.eGameReady;
 				GameManager.instance._eButtonStatus = eButtonStatus.Enabled;
 				GameManager.instance._MainScreenManger.LoadScreen("GamePlayScreen");

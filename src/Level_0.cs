@@ -64,7 +64,7 @@ public class Level_0 : MonoBehaviour {
 	{
 		count [0] += Time.deltaTime;
 
-		if (count [0] >= _FreqOfGenerarion [1]) 
+		if (count [0] >= _FreqOfGenerarion [0]) 
 		{
 			count [0] = 0;
 			InstantiateObj = Instantiate (_VehToBeUsed [0]);
@@ -93,7 +93,7 @@ public class Level_0 : MonoBehaviour {
 		if (count [2] >= _FreqOfGenerarion [2]) 
 		{
 			count [2] = 0;
-			InstantiateObj = Instantiate (_VehToBeUsed [0]);
+			InstantiateObj = Instantiate (_VehToBeUsed [2]);
 			PlaceToGenerate ();
 		}
 	}

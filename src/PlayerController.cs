@@ -732,7 +732,7 @@ public class PlayerController : MonoBehaviour {
         mPlayerBody.velocity = new Vector3(0, 0, 0);
         if (GameManager._IsIGLRunning)
         {
-
+            GameObject.Find("GameStateManager").GetComponent<GameStateManager>().SelectEndGame();
         }
         else
         {

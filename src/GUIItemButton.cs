@@ -1,0 +1,6 @@
+/*
+ * A GUIItem that is a button.
+ */
+public class GUIItemButton : GUIItem
+{
+}
