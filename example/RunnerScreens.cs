@@ -24,7 +24,7 @@ public static partial class RunnerScene
 
 	static void BuildScreens(GameManager gm)
 	{
-		HomeScreenHandler home = M.Screen<HomeScreenHandler>("HomeScreen", "PlayButton", "UpGradesButton", "SettingsButton", "HelpButton", "LeaderBoardButton");
+		HomeScreenHandler home = M.Screen<HomeScreenHandler>("HomeScreen", "PlayButton", "UpGradesButton", "SettingsButton", "LevelsButton", "HelpButton", "LeaderBoardButton");
 		GameObject logo = M.Prefab(Shape("Logo", null, Vector3.zero));
 		logo.AddComponent<rotateLogoHandler>();
 		home._Logo = logo;
@@ -106,7 +106,7 @@ public static partial class RunnerScene
 		intro._TotalScoreText = Text(intro, "TotalScore");
 		intro._TotalCoinsText = Text(intro, "TotalCoins");
 		ScrollableLevel map = M.Screen<ScrollableLevel>("ScrollableObjects");
-		map.LevelIntroSubScreen = M.Prefab(Manager("LevelIntroSubScreenManager", intro, shop, settings));
+		map.LevelIntroSubScreen = M.Prefab(Manager("LevelIntroSubScreenManager", intro));
 		Texture starOff = M.Tex("StarOff");
 		for (int i = 1; i <= 15; i++)
 		{

@@ -119,6 +119,11 @@ public class HomeScreenHandler : GUIItemsManager {
 				Destroy(go);
 				_screenManager.LoadScreen("SettingScreen");
 			}
+			else if (item.name == "LevelsButton")
+			{
+				Destroy(go);
+				_screenManager.LoadScreen("LevelScreen");
+			}
 			else if (item.name == "HelpButton")
 			{
 				Application.LoadLevel("TutorialScene");

@@ -56,12 +56,16 @@ public class LevelSelectionGUIItemsmanager : GUIItemsManager
 			}
 			if (item.name == "UpGradesButton")
 			{
-				_screenManager.LoadScreen("ShopScreen");
+				_screenManager.closeScreenManager();
+				GameManager.instance._MainScreenManger.EnableInput ();
+				GameManager.instance._MainScreenManger.LoadScreen("ShopScreen");
 				GameManager.instance._eButtonStatus = eButtonStatus.Enabled;
 			}
 			if (item.name == "SettingsButton")
 			{
-				_screenManager.LoadScreen("SettingScreen");
+				_screenManager.closeScreenManager();
+				GameManager.instance._MainScreenManger.EnableInput ();
+				GameManager.instance._MainScreenManger.LoadScreen("SettingScreen");
 				GameManager.instance._eButtonStatus = eButtonStatus.Enabled;
 			}
 			if (item.name == "BackButton")
