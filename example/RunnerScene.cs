@@ -48,6 +48,7 @@ public static partial class RunnerScene
 		M.Box(player, Vector3.zero, new Vector3(2, 3.84f, 2));
 		PlayerController pc = With<PlayerController>(player);
 		CollisionManager cm = With<CollisionManager>(player);
+		With<SuperHeroPowerUpHandler>(player);
 		pc._PlayerMovementValues = new PlayerMovementValues { _PlayerSpeed = 0.36f, _JumpHeight = 8, _HorizontalRangeToShift = 4.5f };
 		M.Set(pc, "mfCountdownValue", 4f);
 		GameObject[] models = new GameObject[4];
@@ -148,7 +149,7 @@ public static partial class RunnerScene
 		SFXPlayer sfx = M.Add<SFXPlayer>("SoundFXBox");
 		With<AudioSource>(sfx.gameObject);
 		sfx._SFXArray = Clips("ButtonClick", "CoinCollect", "Crash", "Cheer1");
-		M.Add<RawImage>("RawImage").texture = M.Tex("IntroOverlay");
+		M.Add<RawImage>("RawImage");
 
 		// The ads: eleven materials, each shown by a scenery, vehicle or power-up renderer below.
 		GreedyGameHandler ads = M.Add<GreedyGameHandler>("GreedyGameHandler");
@@ -161,12 +162,14 @@ public static partial class RunnerScene
 		}
 		M.Set(ads, "_arrGreedyObjects", slots);
 
-		// The road: four sections of 260 from z -260, each with the PathEnd trigger across its far end.
+		// The road: four sections of 260 from z 0, each with the PathEnd trigger across its far end; the start line's
+		// ground before them.
 		PathPoolManager paths = M.Add<PathPoolManager>("PathPoolManager");
 		Material roadMat = M.Mat("Road");
+		M.Box(Shape("StartGround", null, Vector3.zero, roadMat), new Vector3(0, -0.5f, -50), new Vector3(16, 1, 100));
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject road = Shape("Road" + i, null, new Vector3(0, 0, 260 * i - 260), roadMat);
+			GameObject road = Shape("Road" + i, null, new Vector3(0, 0, 260 * i), roadMat);
 			M.Box(road, new Vector3(0, -0.5f, 130), new Vector3(16, 1, 260));
 			GameObject end = M.Obj("PathEnd", road.transform);
 			end.transform.localPosition = new Vector3(0, 0, 260);
@@ -175,7 +178,7 @@ public static partial class RunnerScene
 			paths._Paths.Add(road.transform);
 		}
 
-		// The scenery tiles (260 long, from their z on): buildings wearing the ads, a tree facing the camera.
+		// The scenery tiles (260 long, from their z on; the level-end one begins with the finish wall): buildings wearing the ads, a tree facing the camera.
 		EnvirornmentHandler envi = M.Add<EnvirornmentHandler>("EnvirornmentHandler");
 		GameObject Tile(string name, int a, int b)
 		{
@@ -188,7 +191,7 @@ public static partial class RunnerScene
 		int[][] tileAds = { new[] { 1, 2 }, new[] { 3, 4 }, new[] { 5, 9 }, new[] { 10, 1 } };
 		for (int i = 0; i < 4; i++) envi.EnvirornmentSet.Add(Tile("Envi" + i, tileAds[i][0], tileAds[i][1]).transform);
 		GameObject finish = Tile("EnviLevelEnd", 4, 9);
-		GameObject wall = Shape("FinishWall", finish.transform, new Vector3(0, 0, 130));
+		GameObject wall = Shape("FinishWall", finish.transform, Vector3.zero);
 		wall.tag = "End";
 		M.Box(wall, new Vector3(0, 4, 0), new Vector3(16, 8, 4));
 		envi._LevelEndEnvi = finish.transform;
@@ -215,7 +218,7 @@ public static partial class RunnerScene
 		LevelManager levels = M.Add<LevelManager>("LevelManager");
 		for (int i = 0; i < 16; i++)
 		{
-			levels._Levels.Add(new Levels { _LevelTime = 10 + i, _VehTypesList = new List<LevelEditor> {
+			levels._Levels.Add(new Levels { _LevelTime = 10 + 3 * i, _VehTypesList = new List<LevelEditor> {
 				new LevelEditor { _Vehicle = vehicles[0], _iCount = 1 + i % 3, _fSpeed = i < 5 ? 0 : 10 },
 				new LevelEditor { _Vehicle = vehicles[1], _iCount = 1, _fSpeed = i < 10 ? 0 : 15 },
 				new LevelEditor { _Vehicle = vehicles[2], _iCount = 1 + i / 8, _fSpeed = i < 3 ? 0 : 5 } } });
@@ -245,7 +248,6 @@ public static partial class RunnerScene
 			Shape("Glow", p.transform, Vector3.zero);
 			powerUps._PowerUpList.Add(p.transform);
 		}
-		With<SuperHeroPowerUpHandler>(powerUps._PowerUpList[2].gameObject);
 
 		ScoresHandler scores = M.Add<ScoresHandler>("ScoresHandler");
 		scores._powerUpTimerValues = new[] { 300, 400, 500, 600, 700, 800, 900 };

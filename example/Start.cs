@@ -8,7 +8,7 @@ using GreedyGame.Runtime.Common;
 
 public static class Start
 {
-	const int Settle = 30;
+	const int Settle = 40;
 	static bool mQuit;
 
 	public static bool Done { get { return mQuit || Host.Quit; } }
@@ -82,7 +82,7 @@ public static class Start
 	{
 		var s = new System.Text.StringBuilder();
 		s.Append("scene: ").Append(Host.SceneName);
-		if (UIStateManager.Manager != null && UIStateManager.Manager.gameObject.activeInHierarchy)
+		if (UIStateManager.Manager != null && Host.SceneName == UIStateManager.MenuScene)
 			s.Append(" (page ").Append(UIStateManager.Manager.CurrentPage).Append(", currency ").Append(UIStateManager.Manager.currencyType).Append(")");
 		s.AppendLine();
 		foreach (GUIItemsManager m in Live<GUIItemsManager>().Where(m => !(m is AudioHandler)))
@@ -107,7 +107,7 @@ public static class Start
 		GameManager g = GameManager.instance;
 		if (g != null && g._ScoreHandler != null)
 			s.AppendFormat("game: {0}, lane {1}, distance {2:0}, coins {3} (total {4}), power-up {5}\n", g._eGamestates,
-				g._PlayerController != null ? g._PlayerController._PlayerPathStatus.ToString() : "-", g._ScoreHandler._fDisplayDistance,
+				g._PlayerController != null ? g._PlayerController._PlayerPathStatus + ", " + g._PlayerController._PlayerActionState : "-", g._ScoreHandler._fDisplayDistance,
 				g._ScoreHandler._TotalCoinsCount, g._ScoreHandler._CompleteCollectableCoins,
 				g._PowerUpGenerator != null ? g._PowerUpGenerator._PowerUps.ToString() : "-");
 		return s.ToString();

@@ -49,8 +49,8 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 	private void SetStars()
 	{
 		// Stars are stored per level under a key like "3LevelNumber", where the level number
-		// starts at 1.
-		int _Level = (_GameManager._ObstacleManager._iLevelToLoad+1);
+		// starts at 1; the finish trigger has already moved the index on to the next level.
+		int _Level = (_GameManager._ObstacleManager._iLevelToLoad);
 		
 		// Dividing by 1 means every coin must be collected for 3 stars, and half of them (integer
 		// division) for 2; a new result overwrites a better stored one.
@@ -111,7 +111,6 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 	{
 		// A wait of 0 still pushes the level change to the next frame.
 		yield return new WaitForSeconds(0);
-		_GameManager._ObstacleManager._iLevelToLoad++;
 		print("_iLevelToLoad = " + _GameManager._ObstacleManager._iLevelToLoad);
 		_GameManager._eGamestates = eGameStates.eGameReady ;
 		_GameManager._PathPoolManager.ResetthePath();
