@@ -45,7 +45,7 @@ public class PowerUpTests : RunPlay
 		Assert.Contains("power-up eRadio", shown);
 		Assert.False(placed.gameObject.activeSelf);
 		Assert.True(Player.ShieldMaterial.activeSelf);
-		Assert.True(Timers.IsStartedBlinking == false);
+		Assert.False(Timers.IsStartedBlinking);
 		Do("wait 100");
 		Assert.True(Timers.IsStartedBlinking);
 		shown = Do("wait 60");
