@@ -46,6 +46,6 @@ public abstract class Play : IDisposable
 	/// <summary>From the loading scene to the runner's home screen, in practice mode.</summary>
 	protected static string ToHome() { return Do("wait 150", "tap Practice"); }
 
-	/// <summary>From the home screen through the countdown, until the player runs.</summary>
+	/// <summary>From the home screen through the countdown, to its last number (GO comes a few frames later).</summary>
 	protected static string ToRun() { ToHome(); return Do("tap PlayButton", "wait 260"); }
 }
