@@ -178,7 +178,7 @@ public static partial class RunnerScene
 			paths._Paths.Add(road.transform);
 		}
 
-		// The scenery tiles (260 long, from their z on; the level-end one begins with the finish wall): buildings wearing the ads, a tree facing the camera.
+		// The scenery tiles (260 long, from their z on; the level-end one has the finish wall just inside): buildings wearing the ads, a tree facing the camera.
 		EnvirornmentHandler envi = M.Add<EnvirornmentHandler>("EnvirornmentHandler");
 		GameObject Tile(string name, int a, int b)
 		{
@@ -191,7 +191,7 @@ public static partial class RunnerScene
 		int[][] tileAds = { new[] { 1, 2 }, new[] { 3, 4 }, new[] { 5, 9 }, new[] { 10, 1 } };
 		for (int i = 0; i < 4; i++) envi.EnvirornmentSet.Add(Tile("Envi" + i, tileAds[i][0], tileAds[i][1]).transform);
 		GameObject finish = Tile("EnviLevelEnd", 4, 9);
-		GameObject wall = Shape("FinishWall", finish.transform, Vector3.zero);
+		GameObject wall = Shape("FinishWall", finish.transform, new Vector3(0, 0, 10));
 		wall.tag = "End";
 		M.Box(wall, new Vector3(0, 4, 0), new Vector3(16, 8, 4));
 		envi._LevelEndEnvi = finish.transform;

@@ -356,7 +356,7 @@ public class CoinsGenerator : MonoBehaviour {
 
 		// On restart the new coin's slot index may still hold an old object, which is destroyed
 		// before the replacement is appended.
-		if(mbIsrestart && CoinsList.Count > 0 && (CoinsList[miCoinsGenCount] != null))
+		if(mbIsrestart && miCoinsGenCount < CoinsList.Count && (CoinsList[miCoinsGenCount] != null))
 		{
 			Destroy(CoinsList[miCoinsGenCount]);
 		}
@@ -412,7 +412,7 @@ public class CoinsGenerator : MonoBehaviour {
 		// yield comes after the loop.
 		while(miSuperCoinCount<=(miSuperCoins))
 		{
-			if(mbIsrestart && SuperCoinsList.Count > 0 && (SuperCoinsList[miSuperCoinCount] != null))
+			if(mbIsrestart && miSuperCoinCount < SuperCoinsList.Count && (SuperCoinsList[miSuperCoinCount] != null))
 				{
 					Destroy(SuperCoinsList[miSuperCoinCount]);
 				}

@@ -60,6 +60,7 @@ public class CollisionManager : MonoBehaviour {
 			
 			break;
 		case "End":
+			mGameManager._LevelEdit._LevelNo = mGameManager._ObstacleManager._iLevelToLoad;
 			mGameManager._ObstacleManager._iLevelToLoad++;
 			// Levels cycle from 1 to 14. Reaching 15 wraps to 1 and asks for new coins.
 			if(mGameManager._ObstacleManager._iLevelToLoad>=15)

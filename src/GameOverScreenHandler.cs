@@ -104,6 +104,7 @@ public class GameOverScreenHandler : GUIItemsManager {
             mGameManager._CoinsGenerator._iMagnetTimer = 0;
             mGameManager._CoinsGenerator.BlinkEffeck(false);
             GameManager.instance._CoinsGenerator.mbIsrestart = false;
+            mGameManager._CoinsGenerator.OnReStartDeleteCoins();
             mGameManager._eGamestates = eGameStates.eGameReady;
             mGameManager._PathPoolManager.ResetthePath();
             mGameManager._PlayerController.ResetPlayer();

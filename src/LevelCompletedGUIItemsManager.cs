@@ -49,8 +49,8 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 	private void SetStars()
 	{
 		// Stars are stored per level under a key like "3LevelNumber", where the level number
-		// starts at 1; the finish trigger has already moved the index on to the next level.
-		int _Level = (_GameManager._ObstacleManager._iLevelToLoad);
+		// starts at 1; the finish trigger kept the index of the level just played.
+		int _Level = (_GameManager._LevelEdit._LevelNo+1);
 		
 		// Dividing by 1 means every coin must be collected for 3 stars, and half of them (integer
 		// division) for 2; a new result overwrites a better stored one.
@@ -84,14 +84,8 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 		{
 			if (item.name == "RetryButton")
 			{
-				_GameManager._eGamestates = eGameStates.eGameReady ;
-				_GameManager._PathPoolManager.ResetthePath();
-				_GameManager._PlayerController.ResetPlayer();
-				_GameManager._EnvirornmentHandler.ResetEnvirornment();
-				_GameManager._ObstacleManager.ResetObstacles();
-				// Unlike the game-over retry, this does not reset the level time, coins, or
-				// distance.
-				_screenManager.LoadScreen("GamePlayScreen");
+				_GameManager._ObstacleManager._iLevelToLoad = _GameManager._LevelEdit._LevelNo;
+				StartCoroutine(Delay());
 			}
 			else if (item.name == "HomeButton")
 			{
@@ -118,6 +112,8 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 		_GameManager._EnvirornmentHandler.ResetEnvirornment();
 		_GameManager._ObstacleManager.LoadNextLevelObstacles();
 		_GameManager._LevelEdit.ResetLevelTime();
+		mScoresHandler._fDisplayDistance = 0;
+		mScoresHandler._TotalCoinsCount = 0;
 		_screenManager.LoadScreen("GamePlayScreen");
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Places a level's finish trigger and sets its vehicle count. Start and ResetLevelTime both turn
  * the loaded level's time and a fixed speed into a track length, spawn the trigger prefab at that
- * depth and set 100 vehicles; a reset first destroys the earlier trigger.
+ * depth and set 100 vehicles; each first destroys the earlier trigger.
  */
 using UnityEngine;
 using System.Xml.Serialization;
@@ -42,6 +42,9 @@ public class LevelEdit : MonoBehaviour {
 		int roundoff = (int)_LevelDist / 260;
 		_LevelDist = (roundoff + 1) * 260 + 130;
 
+		if (mEndTrigger != null) {
+			Destroy (mEndTrigger.gameObject);
+		}
 		mEndTrigger = Instantiate (_EndTrigger);
 		mEndTrigger.position = new Vector3 (mEndTrigger.position.x, mEndTrigger.position.y, _LevelDist);
 	}

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 public class Magnet : MonoBehaviour {
 
-	public float _fPullSpeed = 60.0f;
+	public float _fPullSpeed = 150.0f;
 
 	private bool mbIsMagnetOn;
 

@@ -94,7 +94,7 @@ public class ObstacleManager : MonoBehaviour {
 		LoadSelectedLevel ();
 	}
 
-	//the callers have already moved _iLevelToLoad on
+	//the callers have already set _iLevelToLoad
 	public void LoadNextLevelObstacles ()
 	{
 		LoadSelectedLevel ();

@@ -121,6 +121,19 @@ public class CrashTests : RunPlay
 		Assert.Contains("Show_FullScreen_Ads 3", shown);
 	}
 
+	[Fact]
+	public void RetryRemovesTheLastRunsCoinsAndPauseRetryLaysAWholeSuperHeroTrail()
+	{
+		Crash();
+		var old = Game._CoinsGenerator.CoinsList.Where(c => c != null).ToList();
+		Do("tap NoButton", "wait 30", "tap RetryButton", "wait 270");
+		Assert.All(old, c => Assert.True(c == null));
+		Transform hero = Game._PowerUpGenerator._PowerUpList.Single(p => p.name == "D_SuperHero powerup_01");
+		for (int i = 0; i < 6; i++) Game._PowerUpGenerator._PowerUpList[i] = hero;
+		Do("tap PauseButton", "tap RetryButton", "wait 30");
+		Assert.Equal(Game._CoinsGenerator.miSuperCoins + 1, Host.Objects.Count(o => o.name == "Coin(Clone)" && o.transform.position.y == 7));
+	}
+
 	[Theory]
 	[InlineData(14, 1, true)]
 	[InlineData(3, 4, false)]

@@ -54,7 +54,7 @@ public class PowerUpTests : RunPlay
 	}
 
 	[Fact]
-	public void MagnetPullsCoinsFromOtherLanes()
+	public void MagnetPullsARowOfCoinsFromTwoLanesAway()
 	{
 		Running();
 		ClearTraffic();
@@ -63,9 +63,11 @@ public class PowerUpTests : RunPlay
 		Assert.True(coin != null);
 		Pick("Magnet");
 		Assert.True(Player.MagnetMaterial.activeSelf);
-		coin = Place(Timers._CoinQuad, 4.5f, 1);
-		Assert.Contains("coins 1", Do("wait 20"));
-		Assert.True(coin == null);
+		Do("swipe left");
+		GameObject[] row = { Place(Timers._CoinQuad, 4.5f, 1), Place(Timers._CoinQuad, 4.5f, 1), Place(Timers._CoinQuad, 4.5f, 1) };
+		for (int i = 0; i < 3; i++) row[i].transform.Translate(0, 0, 20 + 10 * i);
+		Do("wait 60");
+		Assert.All(row, c => Assert.True(c == null));
 	}
 
 	[Fact]

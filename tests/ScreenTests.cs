@@ -63,13 +63,14 @@ public class ScreenTests : Play
 		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
 		Until(() => Game._eGamestates == eGameStates.eGameOver);
 		Assert.Equal(ePlayerActionState.Celeberate, Game._PlayerController._PlayerActionState);
-		Assert.InRange(Z, 1000, 1040);
+		Assert.InRange(Z, 1000, 1050);
 		int coins = Game._ScoreHandler._TotalCoinsCount, score = coins * 10 + (int)Game._ScoreHandler._fDisplayDistance + 1000;
 
 		string shown = Do("wait 150");
 		Assert.Contains("screen LevelCompletedScreen: RetryButton, HomeButton, NextButton", shown);
 		Assert.Contains("Score=\"" + score + " \", Best=\"" + score + "\"", shown);
 		Assert.Equal(5, Mathf.RoundToInt(Game._PlayerController._CameraObject.eulerAngles.y));
+		Assert.Equal(1.92f, Game._PlayerController.transform.position.y, 2);
 		Assert.Equal(score, PlayerPrefs.GetInt("Best"));
 		Assert.Equal(40 + coins, PlayerPrefs.GetInt("TotalGameCoins"));
 
@@ -78,6 +79,27 @@ public class ScreenTests : Play
 		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
 		Assert.Equal(eGameStates.eGameReady, Game._eGamestates);
 		Assert.True(Z < -60);
+	}
+
+	[Fact]
+	public void NextAndRetryCountEachRunOnceAndStarsGoToTheLevelPlayed()
+	{
+		PlayerPrefs.SetInt("TotalGameCoins", 40);
+		PlayShortLevel1();
+		Game._LevelManager._Levels[1]._LevelTime = 7;
+		Until(() => Game._eGamestates == eGameStates.eGameOver);
+		Game._ScoreHandler._TotalCoinsCount = 9;
+		Do("wait 150");
+		Assert.Contains("distance 0, coins 0 (total 49)", Do("tap NextButton"));
+		Until(() => Game._eGamestates == eGameStates.eGameOver);
+		int coins = Game._ScoreHandler._TotalCoinsCount;
+		Do("wait 150");
+		Assert.Equal(49 + coins, PlayerPrefs.GetInt("TotalGameCoins"));
+		Assert.True(PlayerPrefs.GetInt("2LevelNumber") > 0);
+		Assert.Equal(0, PlayerPrefs.GetInt("3LevelNumber"));
+		Assert.Contains("distance 0, coins 0", Do("tap RetryButton"));
+		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
+		Assert.Equal(1170f, Game._LevelEdit._LevelDist);
 	}
 
 	[Fact]
