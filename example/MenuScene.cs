@@ -1,5 +1,5 @@
 // The scene "IGLMenuScene": the tournament SDK's menu manager and its pages, the main menu, avatar, currency,
-// credits, help, expired window and the background.
+// credits, help, the expired window's template and the background.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -80,9 +80,10 @@ public static class MenuScene
 		ex.ExpiredWindowCanvas = ex.gameObject;
 		Make.UIText("Title", ex.transform, "Today's tournament is already played");
 		Make.Button("OK", ex.transform, "OK").onClick.AddListener(ex.SelectOk);
+		ui._ExpiredWindow = Make.Prefab(ex.gameObject);
 
 		ui._Pages = new List<GameObject> { main.gameObject, login, cur.gameObject, av.gameObject, tour, board,
-			credits.gameObject, help.gameObject, ex.gameObject };
+			credits.gameObject, help.gameObject };
 	}
 
 	static GameObject Page(string name, Transform canvas, string title)

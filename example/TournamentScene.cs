@@ -19,7 +19,8 @@ public static class TournamentScene
 		ui.BackButton = back.gameObject;
 		ui.BackButton.SetActive(false);
 		ui.BannerObject = Make.Obj("Banner", canvas);
-		ui.BannerArea = Make.Add<RawImage>("RawImage", ui.BannerObject.transform);
+		// The banner image stays outside Banner, which the start hides: the runner hides it at GO.
+		ui.BannerArea = Make.Add<RawImage>("RawImage", canvas);
 		ui.TapToPlayObject = Make.UIText("TapToPlay", canvas, "Tap to play").gameObject;
 		ui.GameIsRunningObject = Make.Obj("GameIsRunning", canvas);
 		ui.CurrentScoreText = Make.UIText("CurrentScore", ui.GameIsRunningObject.transform);

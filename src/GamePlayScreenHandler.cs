@@ -20,18 +20,20 @@ public class GamePlayScreenHandler : GUIItemsManager {
     private float TimeerCount = 0;
     private float sec = 0;
     private bool mbIsRemoved = false;
+    private GameUIManager mGameUIManager;
     #endregion
     #region Private Functions
     #region MonoBehavbiour
     // Use this for initialization
     void Awake()
     {
-		// The pause button starts hidden either way and Update shows it once play begins; only the
-		// best-score display depends on IGL.
+		// The pause button starts hidden either way and Update shows it once play begins outside
+		// IGL; in IGL the best score is shown instead.
 		if (GameManager._IsIGLRunning) {
 			_PauseButton.SetActive (false);
 			_BestScoreBg.SetActive (true);
 			_BestScoreText.gameObject.SetActive (true);
+			mGameUIManager = FindObjectOfType<GameUIManager> ();
 		} else {
 			_PauseButton.SetActive (false);
 			_BestScoreBg.SetActive (false);
@@ -55,7 +57,7 @@ public class GamePlayScreenHandler : GUIItemsManager {
         // Counts frames, not seconds; Calculatetime does nothing with the count.
         if (_GameManager._eGamestates == eGameStates.eGameplay)
         {
-            _PauseButton.SetActive(true);
+            _PauseButton.SetActive(!GameManager._IsIGLRunning);
             TimeerCount = TimeerCount + 1;
             Calculatetime(TimeerCount);
         }
@@ -64,6 +66,10 @@ public class GamePlayScreenHandler : GUIItemsManager {
             TimeerCount = 0;
         }
         _DistanceText.text = _ScoresHandler._fDisplayDistance + "";
+        if (mGameUIManager != null && mGameUIManager._HasBestScore)
+        {
+            _BestScoreText.text = mGameUIManager._PlayerBestScore + "";
+        }
         // Game over is handled only once: the state is set to None so later frames skip this
         // block.
         if (_GameManager._eGamestates == eGameStates.eGameOver)

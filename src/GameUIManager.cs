@@ -108,6 +108,14 @@ public class GameUIManager : MonoBehaviour {
 		).ToString();
 	}
 
+	public bool _HasBestScore
+	{
+		get
+		{
+			return BestScore != null;
+		}
+	}
+
 	public int _PlayerBestScore
 	{
 		get

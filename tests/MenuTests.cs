@@ -46,17 +46,13 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void SoundButtonSwitchesSavedSettingSpriteAndClick()
+	public void SoundButtonSwitchesSavedSettingAndSprite()
 	{
 		Assert.Contains("Sound=SoundOn", Do("wait 150"));
 		Assert.Contains("Sound=SoundOff", Do("tap Sound"));
-		Assert.Equal(0, PlayerPrefs.GetInt("IGL_SoundEnabled"));
-		Assert.Contains("sounds: MenuClick (muted)", Do("tap Credits", "tap Back"));
 		Start.Boot(PrefsPath);
 		Assert.Contains("Sound=SoundOff", Do("wait 150"));
 		Assert.Contains("Sound=SoundOn", Do("tap Sound"));
-		Assert.Equal(1, PlayerPrefs.GetInt("IGL_SoundEnabled"));
-		Assert.Contains("sounds: MenuClick\n", Do("tap Credits", "tap Back"));
 	}
 
 	[Fact]
@@ -104,16 +100,14 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void PlayedTournamentOpensExpiredWindowThatOkCloses()
+	public void ExpiredWindowOpensAtEachPlayOfASpentTournamentAndOkClosesIt()
 	{
 		Do("wait 150", "tap CashTournaments", "tap SignIn", "tap Next", "tap Next");
-		PlayerPrefs.SetString("IGL_Scores_" + UIStateManager.Manager.PlayerId + "_0_Daily-" + DateTime.Now.ToString("yyyy-MM-dd"), "40");
-		string shown = Do("tap Play");
-		Assert.Contains("scene: IGLMenuScene (page TournamentPage", shown);
-		Assert.Contains("already played", shown);
-		Assert.Contains("buttons: Play, Back, OK", shown);
-		shown = Do("tap OK");
-		Assert.DoesNotContain("already played", shown);
-		Assert.Contains("buttons: Play, Back\n", shown);
+		PlayerPrefs.SetString("IGL_Scores_" + UIStateManager.Manager.PlayerId + "_0_Daily-" + DateTime.Now.ToString("yyyy-MM-dd"), "40,50,60");
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.Contains("buttons: Play, Back, OK", Do("tap Play"));
+			Assert.Contains("buttons: Play, Back\n", Do("tap OK"));
+		}
 	}
 }

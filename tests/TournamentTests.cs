@@ -19,7 +19,7 @@ public class TournamentTests : Play
 	static string ToTournamentPage() { return Do("wait 150", "tap CashTournaments", "tap SignIn", "tap Next", "tap Next"); }
 
 	[Fact]
-	public void RunEndsAtCrashAndPostsRoundedDistanceToLeaderboard()
+	public void RunEndsAtCrashAndPostsRoundedDistanceToLeaderboardAndTheNextEntryShowsItAsBest()
 	{
 		ToTournamentPage();
 		string shown = Do("tap Play");
@@ -27,7 +27,7 @@ public class TournamentTests : Play
 		Assert.Contains("screen GamePlayScreen", shown);
 		Assert.DoesNotContain("TapToPlay", shown);
 		Assert.DoesNotContain("buttons:", shown);
-		Assert.Equal("Banner " + Board, Ui.BannerArea.texture.name);
+		Assert.Contains("images: RawImage=Banner " + Board, shown);
 		Assert.True(GameManager._IsIGLRunning);
 		float distance = 0;
 		while (Host.SceneName == "Runner")
@@ -35,12 +35,15 @@ public class TournamentTests : Play
 			distance = Game._ScoreHandler._fDisplayDistance;
 			shown = Do("wait 5");
 			Assert.DoesNotContain("ReviveScreen", shown);
+			Assert.DoesNotContain("PauseButton", shown);
 		}
+		int score = Mathf.RoundToInt(distance);
 		Assert.True(distance > 100);
 		Assert.Contains("scene: IGLMenuScene (page LeaderboardListPage", shown);
-		Assert.Contains("1. " + UIStateManager.Manager.PlayerId + " " + Mathf.RoundToInt(distance) + "\"", shown);
-		Assert.Equal("" + Mathf.RoundToInt(distance), PlayerPrefs.GetString("IGL_Scores_" + UIStateManager.Manager.PlayerId + "_0_" + Board));
+		Assert.Contains("1. " + UIStateManager.Manager.PlayerId + " " + score + "\"", shown);
+		Assert.Equal("" + score, PlayerPrefs.GetString("IGL_Scores_" + UIStateManager.Manager.PlayerId + "_0_" + Board));
 		Assert.Contains("(page MainMenu", Do("tap Back"));
+		Assert.Contains("BestScore=\"" + score + "\"", Do("tap CashTournaments", "tap Next", "tap Next", "tap Play"));
 	}
 
 	[Fact]
@@ -61,7 +64,7 @@ public class TournamentTests : Play
 	public void RankRequestFailingOfflineFallsBackToLocalScores()
 	{
 		ToTournamentPage();
-		Do("network off", "tap Play");
-		Assert.Equal(0, Ui._PlayerBestScore);
+		AddScore(120);
+		Assert.Contains("BestScore=\"120\"", Do("network off", "tap Play"));
 	}
 }

@@ -3,8 +3,9 @@
  * menu scene and is kept across scene loads; a menu scene loaded later brings its own manager,
  * which takes over the kept one's state. Pages are names: showing one activates the object of that
  * name in _Pages and hides the others. Sign-in is local (a player id kept in PlayerPrefs). The
- * tournament page offers one local daily tournament, one entry a day: Play opens the play scene in
- * tournament mode, or the expired window once the entry is used. Scores given to the leaderboard
+ * tournament page offers one local daily tournament, EntriesADay entries a day: Play opens the play
+ * scene in tournament mode, or, once they are used, a fresh copy of the scene's expired window
+ * template (_ExpiredWindow), which its OK destroys. Scores given to the leaderboard
  * page go to the score history, and the page lists them. Online is the phone's connection.
  */
 using System;
@@ -19,6 +20,7 @@ public class UIStateManager : MonoBehaviour
 {
 	public const string MenuScene = "IGLMenuScene";
 	public const string PlayScene = "GamePlayScene";
+	public const int EntriesADay = 3;
 
 	public static UIStateManager Manager { get; private set; }
 
@@ -48,6 +50,7 @@ public class UIStateManager : MonoBehaviour
 	}
 
 	public List<GameObject> _Pages;
+	public GameObject _ExpiredWindow;
 	public Text _TournamentText;
 	public Text _LeaderboardText;
 
@@ -108,7 +111,7 @@ public class UIStateManager : MonoBehaviour
 
 	bool Played(LeaderboardDetail detail)
 	{
-		return ScoreHistorySystem.GetScores(PlayerId, (int)currencyType, detail.Id).Count > 0;
+		return ScoreHistorySystem.GetScores(PlayerId, (int)currencyType, detail.Id).Count >= EntriesADay;
 	}
 
 	public void SwapToPage(string page)
@@ -151,9 +154,7 @@ public class UIStateManager : MonoBehaviour
 		LeaderboardDetail detail = Today();
 		if (Played(detail))
 		{
-			foreach (GameObject go in _Pages)
-				if (go != null && go.name == "ExpiredWindow")
-					go.SetActive(true);
+			Instantiate(_ExpiredWindow);
 			return;
 		}
 		CurrentGamePlayMode = true;
