@@ -86,7 +86,6 @@ public static partial class RunnerScene
 		shine._PingPong = true;
 		pc.MagnetMaterial = Shape("MagnetGlow", pt, Vector3.zero);
 		With<TilingAnimation>(pc.MagnetMaterial)._YTilling = true;
-		pc._CreationPointForBullet = M.Obj("BulletPoint", pt).transform;
 		pc._ShadowObject = Shape("Shadow", null, new Vector3(0, 0.05f, -70)).transform;
 		pc._CountDownText = M.Text("CountDownText", null, "3");
 		pc._CountDownText.gameObject.SetActive(false);

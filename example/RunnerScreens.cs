@@ -38,7 +38,6 @@ public static partial class RunnerScene
 		play._PauseButton = M.Get<GUIItemButton>(play, "PauseButton").gameObject;
 		play._DistanceText = Text(play, "Distance");
 		play._TotalCoinsText = Text(play, "Coins");
-		play._TimerText = Text(play, "Timer");
 		play._BestScoreBg = Image(play.transform, "BestScoreBg");
 		play._BestScoreText = Text(play, "BestScore");
 		ProjectionHandler progress = play.gameObject.AddComponent<ProjectionHandler>();
@@ -58,9 +57,6 @@ public static partial class RunnerScene
 		done._StarsImage = Image(done.transform, "Stars").GetComponent<GUIItemImage>();
 		done._score = Text(done, "Score");
 		done._Best = Text(done, "Best");
-		done._1StarTarget = 1000;
-		done._2StarsTarget = 2000;
-		done._3StarsTarget = 3000;
 
 		// The shop and its tabs' sub-screens.
 		PowerUpSubScrenManager upgrades = M.Screen<PowerUpSubScrenManager>("PowerUpsSubScreen", "Bike_normal", "Auto_normal",
@@ -103,8 +99,6 @@ public static partial class RunnerScene
 		// and the level intro that picking one opens.
 		LevelSelectionGUIItemsmanager intro = M.Screen<LevelSelectionGUIItemsmanager>("LevelsSelectionScreen", "PlayButton", "UpGradesButton", "SettingsButton", "BackButton");
 		intro._LevelNoText = Text(intro, "LevelNo");
-		intro._TotalScoreText = Text(intro, "TotalScore");
-		intro._TotalCoinsText = Text(intro, "TotalCoins");
 		ScrollableLevel map = M.Screen<ScrollableLevel>("ScrollableObjects");
 		map.LevelIntroSubScreen = M.Prefab(Manager("LevelIntroSubScreenManager", intro));
 		Texture starOff = M.Tex("StarOff");
@@ -127,7 +121,6 @@ public static partial class RunnerScene
 		revive._CountDownTxt = Text(revive, "CountDown");
 		revive._coinsText = Text(revive, "Price");
 		revive._TotalCoinsText = Text(revive, "TotalCoins", "Coins:");
-		gm._ReviveScreen = revive;
 
 		gm._MainScreenManger = Manager("_MainScreenManger", home, play, over, done, shop, settings, levelScreen).GetComponent<ScreenManager>();
 		gm._PopUpScreenManager = Manager("_PopUpScreenManager", pause, revive).GetComponent<ScreenManager>();

@@ -23,9 +23,7 @@ public static class TournamentScene
 		ui.BannerArea = Make.Add<RawImage>("RawImage", canvas);
 		ui.TapToPlayObject = Make.UIText("TapToPlay", canvas, "Tap to play").gameObject;
 		ui.GameIsRunningObject = Make.Obj("GameIsRunning", canvas);
-		ui.CurrentScoreText = Make.UIText("CurrentScore", ui.GameIsRunningObject.transform);
 		ui.EndGameObject = Make.Obj("EndGame", canvas);
-		ui.BestScoreText = Make.UIText("BestScore", ui.EndGameObject.transform);
 		Make.Add<GameStateManager>("GameStateManager").uiManager = ui;
 	}
 }

@@ -24,14 +24,6 @@ public class ScreenManager : MonoBehaviour
 		}
 	}
 
-	public GUIItemsManager CurrentScreen
-	{
-		get
-		{
-			return mCurrentScreen;
-		}
-	}
-
 	public void LoadScreen (string pName)
 	{
 		if (mbClosed) {

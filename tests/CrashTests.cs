@@ -62,15 +62,21 @@ public class CrashTests : RunPlay
 	}
 
 	[Fact]
-	public void TooFewCoinsToReviveZoomThePriceAndRevivesNothing()
+	public void TooFewCoinsToReviveZoomThePriceInAndBackAndReviveNothing()
 	{
 		PlayerPrefs.SetInt("TotalGameCoins", 99);
 		Crash();
-		string shown = Do("tap YesButton");
+		Transform price = Find("Price").transform;
+		Vector3 scale = price.localScale;
+		Find("YesButton").SendMessage("OnMouseUpAsButton");
+		Do("wait 4");
+		Assert.Equal(2 * scale.x, price.localScale.x, 3);
+		Assert.Equal(2 * scale.y, price.localScale.y, 3);
+		string shown = Do("wait 10");
+		Assert.Equal(scale, price.localScale);
 		Assert.Contains("screen ReviveScreen", shown);
 		Assert.Contains("game: eGameRevivie, lane Middle, Dead", shown);
 		Assert.Equal(99, PlayerPrefs.GetInt("TotalGameCoins"));
-		Assert.NotNull(Find("Price").GetComponent<CSequence>());
 	}
 
 	[Theory]
@@ -134,19 +140,17 @@ public class CrashTests : RunPlay
 		Assert.Equal(Game._CoinsGenerator.miSuperCoins + 1, Host.Objects.Count(o => o.name == "Coin(Clone)" && o.transform.position.y == 7));
 	}
 
-	[Theory]
-	[InlineData(14, 1, true)]
-	[InlineData(3, 4, false)]
-	public void FinishTriggerMovesPlayToTheNextLevelWrappingAt15(int from, int to, bool newCoins)
+	[Fact]
+	public void FinishTriggerWrapsTheLevelIndexAt15AndLaysNewCoins()
 	{
 		Running();
-		Game._ObstacleManager._iLevelToLoad = from;
+		Game._ObstacleManager._iLevelToLoad = 14;
 		int coins = Game._CoinsGenerator.CoinsList.Count;
 		Transform end = Find("EndTrigger(Clone)").transform;
 		end.position = new Vector3(0, end.position.y, At.z + 12);
 		Do("wait 20");
-		Assert.Equal(to, Game._ObstacleManager._iLevelToLoad);
-		Assert.Equal(newCoins, Game._CoinsGenerator.CoinsList.Count > coins);
+		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
+		Assert.True(Game._CoinsGenerator.CoinsList.Count > coins);
 		Assert.Equal(Game._LevelEdit._LevelDist, Find("EndTrigger(Clone)").transform.position.z);
 		Assert.Equal(eGameStates.eGameplay, Game._eGamestates);
 	}

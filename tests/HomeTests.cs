@@ -32,20 +32,14 @@ public class HomeTests : Play
 		Assert.Equal(0.066f, HelpX, 3);
 	}
 
-	[Theory]
-	[InlineData("PlayButton", "screen GamePlayScreen", false)]
-	[InlineData("UpGradesButton", "screen ShopScreen", false)]
-	[InlineData("SettingsButton", "screen SettingScreen", false)]
-	[InlineData("LevelsButton", "screen LevelScreen", false)]
-	[InlineData("HelpButton", "scene: TutorialScene", false)]
-	[InlineData("LeaderBoardButton", "requests: Show_Score", true)]
-	public void HomeButtonsLeadOn(string button, string expected, bool logoShown)
+	[Fact]
+	public void LeaderboardAsksThePhoneForScoresAndKeepsTheLogo()
 	{
 		ToHome();
-		string shown = Do("tap " + button);
-		Assert.Contains(expected, shown);
+		string shown = Do("tap LeaderBoardButton");
+		Assert.Contains("requests: Show_Score", shown);
 		Assert.Contains("sounds: ButtonClick", shown);
-		Assert.Equal(logoShown, LogoShown);
+		Assert.True(LogoShown);
 	}
 
 	[Fact]

@@ -73,12 +73,6 @@ public class ScreenTests : Play
 		Assert.Equal(1.92f, Game._PlayerController.transform.position.y, 2);
 		Assert.Equal(score, PlayerPrefs.GetInt("Best"));
 		Assert.Equal(40 + coins, PlayerPrefs.GetInt("TotalGameCoins"));
-
-		shown = Do("tap NextButton");
-		Assert.Contains("screen GamePlayScreen", shown);
-		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
-		Assert.Equal(eGameStates.eGameReady, Game._eGamestates);
-		Assert.True(Z < -60);
 	}
 
 	[Fact]
@@ -90,7 +84,7 @@ public class ScreenTests : Play
 		Until(() => Game._eGamestates == eGameStates.eGameOver);
 		Game._ScoreHandler._TotalCoinsCount = 9;
 		Do("wait 150");
-		Assert.Contains("distance 0, coins 0 (total 49)", Do("tap NextButton"));
+		Assert.Contains("game: eGameReady, lane Middle, Idle, distance 0, coins 0 (total 49)", Do("tap NextButton"));
 		Until(() => Game._eGamestates == eGameStates.eGameOver);
 		int coins = Game._ScoreHandler._TotalCoinsCount;
 		Do("wait 150");

@@ -145,21 +145,4 @@ public class SoundAdsTests : Play
 		Assert.True(splash.activeSelf);
 		Assert.All(Host.Objects.Where(g => g.GetComponent<BillBoard>() != null), t => Assert.Equal(cam.transform.rotation, t.transform.rotation));
 	}
-
-	[Fact]
-	public void RevivePriceZoomsInAndBackWhenCoinsAreShort()
-	{
-		ToRun();
-		Until(() => Host.Objects.Any(g => g.name == "ReviveScreen"));
-		Do("wait 20");
-		Transform price = Named("Price").transform;
-		Vector3 scale = price.localScale;
-		Named("YesButton").SendMessage("OnMouseUpAsButton");
-		Do("wait 4");
-		Assert.Equal(2 * scale.x, price.localScale.x, 3);
-		Assert.Equal(2 * scale.y, price.localScale.y, 3);
-		Do("wait 10");
-		Assert.Equal(scale, price.localScale);
-		Assert.Equal(eGameStates.eGameRevivie, Game._eGamestates);
-	}
 }

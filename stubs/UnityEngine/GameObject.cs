@@ -72,7 +72,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		/// <summary>Calls the method on every script of this object (active objects only).</summary>
 		public void SendMessage(string methodName, object value = null)

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static readonly List<string> Errors = new List<string>();
 		/// <summary>Every Application.OpenURL, in order.</summary>
 		public static readonly List<string> URLs = new List<string>();
-		public static bool Quit, Verbose;
+		public static bool Quit;
 		public static string SceneName { get; internal set; }
 		/// <summary>Every live GameObject, inactive ones too, prefabs excluded.</summary>
 		public static List<GameObject> Objects { get { Transform h = World.Holder.transform; return World.objects.FindAll(g => !g.dead && g.transform.root != h); } }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideAndDontSave = 61 }
+	public enum HideFlags { HideAndDontSave = 61 }
 
 	public class Object
 	{
@@ -63,11 +63,10 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 
-	/// <summary>Silent unless Host.Verbose; then every line goes to stderr.</summary>
+	/// <summary>Silent: the start prints the screen, not the log.</summary>
 	public static class Debug
 	{
-		public static void Log(object message) { if (Host.Verbose) Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Log("Warning: " + message); }
-		public static void LogError(object message) { Log("Error: " + message); }
+		public static void Log(object message) { }
+		public static void LogError(object message) { }
 	}
 }

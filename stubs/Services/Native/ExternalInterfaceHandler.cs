@@ -24,7 +24,7 @@ public class ExternalInterfaceHandler
 	}
 
 	public List<string> Requests = new List<string>();
-	public List<string> Scores = new List<string>();
+	List<string> Scores = new List<string>();
 	public eEXTERNAL_Build_Type BuildType = eEXTERNAL_Build_Type.Free;
 	public eEXTERNAL_BackGround_FullAds ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Deactivate;
 
@@ -44,7 +44,6 @@ public class ExternalInterfaceHandler
 			status = "true";
 			break;
 		case eEXTERNAL_REQ_TYPE.InAppConsumable:
-		case eEXTERNAL_REQ_TYPE.InAppNonConsumable:
 			status = "false";
 			break;
 		}
