@@ -19,7 +19,7 @@ public static class TournamentScene
 		ui.BackButton = back.gameObject;
 		ui.BackButton.SetActive(false);
 		ui.BannerObject = Make.Obj("Banner", canvas);
-		// The banner image stays outside Banner, which the start hides: the runner hides it at GO.
+		// The banner image stays outside Banner, which DisableStartUI hides at once; the runner hides it at GO.
 		ui.BannerArea = Make.Add<RawImage>("RawImage", canvas);
 		ui.TapToPlayObject = Make.UIText("TapToPlay", canvas, "Tap to play").gameObject;
 		ui.GameIsRunningObject = Make.Obj("GameIsRunning", canvas);
