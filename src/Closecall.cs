@@ -40,7 +40,7 @@ public class Closecall : MonoBehaviour
 					}
 				}			
 			}
-		else if(mGamemanager._PowerUpGenerator._PowerUps  != ePowerUps.None){
+		else if(mGamemanager._PowerUpGenerator._PowerUps  != ePowerUps.None && pColl.tag == "Obstacles"){
 			VehicalsIsTriggered(pColl);
 		}
 	}

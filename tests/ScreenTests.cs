@@ -61,7 +61,11 @@ public class ScreenTests : Play
 		PlayShortLevel1();
 		Until(() => Z > 912);
 		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
+		// the wall is met with the radio on: it stays a wall and counts the level once
+		Game._PowerUpGenerator._PowerUps = ePowerUps.eRadio;
+		Game._CoinsGenerator.miPowerUpTimer = 300;
 		Until(() => Game._eGamestates == eGameStates.eGameOver);
+		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
 		Assert.Equal(ePlayerActionState.Celeberate, Game._PlayerController._PlayerActionState);
 		Assert.InRange(Z, 1000, 1050);
 		int coins = Game._ScoreHandler._TotalCoinsCount, score = coins * 10 + (int)Game._ScoreHandler._fDisplayDistance + 1000;
@@ -73,6 +77,7 @@ public class ScreenTests : Play
 		Assert.Equal(1.92f, Game._PlayerController.transform.position.y, 2);
 		Assert.Equal(score, PlayerPrefs.GetInt("Best"));
 		Assert.Equal(40 + coins, PlayerPrefs.GetInt("TotalGameCoins"));
+		Assert.True(PlayerPrefs.GetInt("1LevelNumber") > 0);
 	}
 
 	[Fact]
