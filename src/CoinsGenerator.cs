@@ -51,6 +51,9 @@ public class CoinsGenerator : MonoBehaviour {
 	
 	//minimum powerups time value untill blinking is considered as start
 	private int mMinimumValueForBlink = 90;
+
+	//the same for the magnet, whose timer runs beside the others
+	private int mMagnetMinimumValueForBlink = 90;
 	
 	//Declares the instance of the coin generation count
 	private int miCoinsGenCount = 0;
@@ -332,8 +335,8 @@ public class CoinsGenerator : MonoBehaviour {
 			//resets the coins distance to -40
 			mfCoinDist = -40.0f;
 		}
-		//checks whether the game state is not gamepause
-		else if((mGameManager._eGamestates != eGameStates.eGamePause))
+		//checks whether the game state is neither gamepause nor gameready, where the coins are being laid
+		else if((mGameManager._eGamestates != eGameStates.eGamePause) && (mGameManager._eGamestates != eGameStates.eGameReady))
 		{
 			//sets the power up time to zero initially
 			miPowerUpTimer = 0;
@@ -566,12 +569,10 @@ public class CoinsGenerator : MonoBehaviour {
 		_iMagnetTimer--;
 		// Each blink lowers the threshold by 9, so toggles happen when the timer reaches 90, 81,
 		// 72 and so on, about every 9 ticks.
-		if(_iMagnetTimer<= mMinimumValueForBlink)
+		if(_iMagnetTimer<= mMagnetMinimumValueForBlink)
 		{
 			IsStartedBlinking = true;
-			// The threshold is shared with the other power-up timers, so a magnet running
-			// alongside them also moves their blink points.
-			mMinimumValueForBlink-=9;
+			mMagnetMinimumValueForBlink-=9;
 			IsBlink = !IsBlink;
 			BlinkEffeck(IsBlink);
 		}
@@ -583,7 +584,7 @@ public class CoinsGenerator : MonoBehaviour {
 			mGameManager._CollisionManager._MagnetTrigger.gameObject.SetActive(false);
 			// The threshold is restored to 90 only at expiry; ending a power-up any other way
 			// leaves it lowered.
-			mMinimumValueForBlink = 90;
+			mMagnetMinimumValueForBlink = 90;
 			_IsMagnetActive=false;
 		}
 	}

@@ -107,8 +107,10 @@ public class EnvirornmentHandler : MonoBehaviour {
 		mvecPositonToSwap = new Vector3(0.0f, 0.0f,0.0f);
 		_fSwappingDistance = 0.0f;
 		miSize = EnvirornmentSet.Count;
-		// Removes the oldest tiles only until four remain, so up to four old tiles stay alive
-		// beside the four newly placed ones.
+		// Removes every old tile before the four new ones are placed.
+		foreach(Transform tile in InstantiatedTransforms)
+			Destroy(tile.gameObject);
+		InstantiatedTransforms.Clear();
 		DestroyTransforms();
 		InitialEnvirornmentCreation();
 

@@ -49,6 +49,8 @@ public class GamePlayScreenHandler : GUIItemsManager {
     }
 
 	private void AdHead(){
+		// A tap before this removed nothing of it, so the exit must still remove it.
+		mbIsRemoved = false;
 		GreedyAdManager.Instance.FetchAdHead("float-1448");
 	}
     // Update is called once per frame

@@ -53,7 +53,7 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 		int _Level = (_GameManager._LevelEdit._LevelNo+1);
 		
 		// Dividing by 1 means every coin must be collected for 3 stars, and half of them (integer
-		// division) for 2; a new result overwrites a better stored one.
+		// division) for 2; a better stored result is kept.
 		if (mScoresHandler._TotalCoinsCount >= (_GameManager._CoinsGenerator._iNumberofCoinsToGen/1) )
 		{
 			_StarsImage.GetComponent<GUITexture>().texture = _Stars[2];
@@ -62,12 +62,12 @@ public class LevelCompletedGUIItemsManager : GUIItemsManager
 		else if (mScoresHandler._TotalCoinsCount >= (_GameManager._CoinsGenerator._iNumberofCoinsToGen/2) )
 		{
 			_StarsImage.GetComponent<GUITexture>().texture = _Stars[1];
-			PlayerPrefs.SetInt(_Level+"LevelNumber" , 2);
+			PlayerPrefs.SetInt(_Level+"LevelNumber" , Mathf.Max(2, PlayerPrefs.GetInt(_Level+"LevelNumber")));
 		}
 		else 
 		{
 			_StarsImage.GetComponent<GUITexture>().texture = _Stars[0];
-			PlayerPrefs.SetInt(_Level+"LevelNumber" , 1);
+			PlayerPrefs.SetInt(_Level+"LevelNumber" , Mathf.Max(1, PlayerPrefs.GetInt(_Level+"LevelNumber")));
 		}
 	}
 	/*      Events ===========>>>>*/

@@ -2,7 +2,8 @@
  * Spawns obstacle prefabs on three independent timers. Each frame Update advances three counters
  * and runs the three timer methods. When a counter reaches its threshold from _FreqOfGenerarion,
  * the timer resets it, instantiates a prefab from _VehToBeUsed and places it at this spawner's x
- * and y, with z taken from _ObstacleManager.miHelper.
+ * and y, with z taken from _ObstacleManager.miHelper. A timer whose slot the array lacks spawns
+ * nothing.
  */
 using UnityEngine;
 
@@ -33,13 +34,13 @@ public class Level_0 : MonoBehaviour {
 	{
 		_e_PowerUp = e_PowerUp._PowerUp0;
 
-		// Replaces any array set in the Inspector with a new one sized by level: three slots for
+		// Sizes the array set in the Inspector by level, keeping its prefabs: three slots for
 		// level 0 and one for level 1. Any other level keeps the assigned array.
 		switch(_Level)
 		{
-			case 0: _VehToBeUsed = new Transform[3];
+			case 0: System.Array.Resize (ref _VehToBeUsed, 3);
 					break;
-			case 1: _VehToBeUsed = new Transform[1];
+			case 1: System.Array.Resize (ref _VehToBeUsed, 1);
 					break;
 		}
 	}
@@ -77,7 +78,7 @@ public class Level_0 : MonoBehaviour {
 	{
 		count [1] += Time.deltaTime;
 
-		if (count [1] >= _FreqOfGenerarion [1]) 
+		if (_VehToBeUsed.Length > 1 && count [1] >= _FreqOfGenerarion [1]) 
 		{
 			count [1] = 0;
 			InstantiateObj = Instantiate (_VehToBeUsed [1]);
@@ -90,7 +91,7 @@ public class Level_0 : MonoBehaviour {
 	{
 		count [2] += Time.deltaTime;
 
-		if (count [2] >= _FreqOfGenerarion [2]) 
+		if (_VehToBeUsed.Length > 2 && count [2] >= _FreqOfGenerarion [2]) 
 		{
 			count [2] = 0;
 			InstantiateObj = Instantiate (_VehToBeUsed [2]);

@@ -562,6 +562,9 @@ public class PlayerController : MonoBehaviour {
         _CameraObject.position = mvTargetCameraPosition;
 
         mvTargetCamAngles.Set(Mathf.MoveTowards(_CameraObject.eulerAngles.x, mvTargetCamAngles.x, mSpeedToRotateCamera), mvTargetCamAngles.y, mvTargetCamAngles.z);
+        // The flight and the landing tilt the camera themselves, above.
+        if (_PlayerActionState != ePlayerActionState.fly && _PlayerActionState != ePlayerActionState.Landing)
+            _CameraObject.eulerAngles = mvTargetCamAngles;
     }
 
 

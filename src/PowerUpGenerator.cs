@@ -51,8 +51,8 @@ using System.Collections.Generic;
             Debug.Log("now = " + miPowerpNo);
         }
 
-        // Only these instances go into _GeneratedPowerUps; the ones from FixMorePowerUps are not
-        // tracked, so DeleteOldPowerups never removes them.
+        // These instances and the ones from FixMorePowerUps go into _GeneratedPowerUps, which
+        // DeleteOldPowerups removes.
         _PowerUpTrns = Instantiate(_PowerUpList[miPowerpNo]);
         miLastPowerUpNo = miPowerpNo;
 
@@ -110,6 +110,7 @@ using System.Collections.Generic;
 		}
         // Picks any prefab with no guard against repeats, unlike GeneratePowerUp.
         _PowerUpTrns = Instantiate(_PowerUpList[Random.Range(0, miNumberOfPowerUps)]);
+        _GeneratedPowerUps.Add(_PowerUpTrns);
         //assigning X value
         mfPwerUpXpos = Random.Range(0, 3);
         switch (mfPwerUpXpos)

@@ -55,10 +55,11 @@ public class ReviveScreenGUIItemsMaager : GUIItemsManager
 
 		if (meState == eGUI_ITEMS_MANAGER_STATE.Settled) {
 			if (item.name == "YesButton") {
-				GameManager.instance._PlayerController.mPlayerBody.useGravity = true;
 				meSelectionType = eSelectionType.Yes;
 					if (ValueForRespawn)
 					{
+						GameManager.instance._PlayerController.mPlayerBody.useGravity = true;
+						mStartTimer = false;
 						GameManager.instance._CoinsGenerator._iMagnetTimer = 0;
 						GameManager.instance._CoinsGenerator.miPowerUpTimer = 0;
 						State = eGUI_ITEMS_MANAGER_STATE.Exiting;
@@ -69,6 +70,7 @@ public class ReviveScreenGUIItemsMaager : GUIItemsManager
 						Debug.Log ("Insufficient money");
 
 						ZoomingAnim();
+						return;
 					}
 			} else if (item.name == "NoButton") {
 				GameManager.instance._CoinsGenerator._iMagnetTimer = 0;

@@ -6,6 +6,7 @@
  * halved while slowed down.
  */
 using UnityEngine;
+using System.Collections.Generic;
 
 public class SFXPlayer : MonoBehaviour
 {
@@ -22,9 +23,9 @@ public class SFXPlayer : MonoBehaviour
 	private string _StorageName = "SFXVolume";
 	private string _MuteName = "SFXVolumeMute";
 	/// <summary>
-	/// Playback position recorded by GamePaused and written back by GameResumed.
+	/// Each source's playback position, recorded by GamePaused and written back by GameResumed.
 	/// </summary>
-	private float mfTime;
+	private Dictionary<AudioSource, float> mfTime = new Dictionary<AudioSource, float>();
 	
 	public bool MuteStatus{
 		get{
@@ -152,8 +153,8 @@ public class SFXPlayer : MonoBehaviour
 		AudioSource[] a = (AudioSource[])GameObject.FindObjectsOfType(typeof(AudioSource));
 		foreach(AudioSource source in a)
 		{
-			mfTime = source.time;
-			GetComponent<AudioSource>().Stop();
+			mfTime[source] = source.time;
+			source.Stop();
 		}
 	}
 	
@@ -162,8 +163,8 @@ public class SFXPlayer : MonoBehaviour
 		AudioSource[] a = (AudioSource[])GameObject.FindObjectsOfType(typeof(AudioSource));
 		foreach(AudioSource source in a)
 		{
-			GetComponent<AudioSource>().Play();
-			source.time = mfTime;
+			source.Play();
+			source.time = mfTime.ContainsKey(source) ? mfTime[source] : 0;
 		}
 	}
 }

@@ -20,8 +20,8 @@ public class SoundManagerImplementation : MonoBehaviour
 	void Awake()
 	{
 		// The lookup happens once in Awake, so both boxes must already be in the scene when
-		// Instance is first read. If one is missing, its field stays null and the null-checked
-		// calls do nothing for it.
+		// Instance is first read. If one is missing, its field stays null and every call does
+		// nothing for it.
 		GameObject music = GameObject.Find("MusicBox");
 		if(music != null)
 			mBGMusicPlayer = music.GetComponent<MusicPlayer>();
@@ -43,7 +43,7 @@ public class SoundManagerImplementation : MonoBehaviour
 	public void PlayBGMusic(string pString = "", float pVolume = 1f)
 	{
 		if(mBGMusicPlayer != null)
-			mBGMusicPlayer.PlaySound(pString,1f);
+			mBGMusicPlayer.PlaySound(pString,pVolume);
 	}
 
 	public void OnPause()
@@ -66,8 +66,10 @@ public class SoundManagerImplementation : MonoBehaviour
 	
 	public void OnSlowDown(bool pState)
 	{
-		mBGMusicPlayer.OnSlowDown(pState);
-		mSoundFXPlayer.OnSlowDown(pState);
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.OnSlowDown(pState);
+		if(mSoundFXPlayer != null)
+			mSoundFXPlayer.OnSlowDown(pState);
 	}
 
 	public void OnStop()
@@ -80,14 +82,18 @@ public class SoundManagerImplementation : MonoBehaviour
 
 	public void GamePaused()
 	{
-		mBGMusicPlayer.GamePaused();
-		mSoundFXPlayer.GamePaused();
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.GamePaused();
+		if(mSoundFXPlayer != null)
+			mSoundFXPlayer.GamePaused();
 	}
 	
 	public void GameResumed()
 	{
-		mBGMusicPlayer.GameResumed();
-		mSoundFXPlayer.GameResumed();
+		if(mBGMusicPlayer != null)
+			mBGMusicPlayer.GameResumed();
+		if(mSoundFXPlayer != null)
+			mSoundFXPlayer.GameResumed();
 	}
 	
 	

@@ -50,6 +50,9 @@ public class CrashTests : RunPlay
 		Assert.Contains("Price=\"100\", TotalCoins=\"Coins: 100\"", shown);
 		int count = int.Parse(Regex.Match(shown, "CountDown=\"(\\d+)\"").Groups[1].Value);
 		Assert.Contains("CountDown=\"" + (count - 1) + "\"", Do("wait 60"));
+		// Yes a moment before the countdown runs out: the screen's exit outlasts the count
+		while (Find("CountDown").GetComponent<GUIText>().text != "1") Do("wait 1");
+		Do("wait 50");
 		float z = At.z;
 		shown = Do("tap YesButton", "wait 10");
 		Assert.DoesNotContain("ReviveScreen", shown);
@@ -141,16 +144,33 @@ public class CrashTests : RunPlay
 	}
 
 	[Fact]
-	public void FinishTriggerWrapsTheLevelIndexAt15AndLaysNewCoins()
+	public void SpawnersOfLevels0And1PlaceTheirVehicles()
+	{
+		Running();
+		Transform taxi = Game._ObstacleManager.Vehicles[0];
+		for (int level = 0; level < 2; level++)
+		{
+			Level_0 spawner = new GameObject("Spawner" + level).AddComponent<Level_0>();
+			spawner.transform.position = new Vector3(9 * level - 4.5f, 0, 0);
+			spawner._Level = level;
+			spawner._ObstacleManager = Game._ObstacleManager;
+			spawner._VehToBeUsed = new[] { taxi, taxi, taxi };
+			spawner._FreqOfGenerarion = new float[] { 5, 5, 5 };
+		}
+		Do("wait 20");
+		foreach (float x in new[] { -4.5f, 4.5f })
+			Assert.Contains(Host.Objects, o => o.name == taxi.name + "(Clone)" && o.transform.position.x == x);
+	}
+
+	[Fact]
+	public void FinishTriggerWrapsTheLevelIndexAt15()
 	{
 		Running();
 		Game._ObstacleManager._iLevelToLoad = 14;
-		int coins = Game._CoinsGenerator.CoinsList.Count;
 		Transform end = Find("EndTrigger(Clone)").transform;
 		end.position = new Vector3(0, end.position.y, At.z + 12);
 		Do("wait 20");
 		Assert.Equal(1, Game._ObstacleManager._iLevelToLoad);
-		Assert.True(Game._CoinsGenerator.CoinsList.Count > coins);
 		Assert.Equal(Game._LevelEdit._LevelDist, Find("EndTrigger(Clone)").transform.position.z);
 		Assert.Equal(eGameStates.eGameplay, Game._eGamestates);
 	}

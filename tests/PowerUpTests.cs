@@ -51,6 +51,12 @@ public class PowerUpTests : RunPlay
 		shown = Do("wait 60");
 		Assert.Contains("power-up eNone", shown);
 		Assert.False(Player.ShieldMaterial.activeSelf);
+		// a chained power-up goes with the others
+		Game._PowerUpGenerator.FixMorePowerUps();
+		Transform more = Game._PowerUpGenerator._PowerUpTrns;
+		Game._PowerUpGenerator.DeleteOldPowerups();
+		Do("wait 1");
+		Assert.True(more == null);
 	}
 
 	[Fact]

@@ -121,6 +121,8 @@ public class RunTests : RunPlay
 	{
 		Running();
 		List<GameObject> coins = Game._CoinsGenerator.CoinsList;
+		// the countdown lays one level's coins, not a new row every frame it lasts
+		Assert.Equal(Game._CoinsGenerator._iNumberofCoinsToGen + 1, coins.Count);
 		Assert.All(coins, c => Assert.Contains(c.transform.position.x, new[] { -4.5f, 0f, 4.5f }));
 		Assert.All(coins, c => Assert.Equal(1f, c.transform.position.y));
 		List<GameObject> row = coins.Take(6).ToList();

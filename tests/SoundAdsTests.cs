@@ -56,8 +56,13 @@ public class SoundAdsTests : Play
 	[Fact]
 	public void SoundManagerPlaysNamedClipsKeepsVolumeAndMute()
 	{
-		ToHome();
+		// the loading scene has neither box
 		SoundManagerImplementation sound = SoundManager.Instance;
+		sound.OnSlowDown(true);
+		sound.GamePaused();
+		sound.GameResumed();
+		ToHome();
+		sound = SoundManager.Instance;
 		sound.PlayBGMusic("GameMusic");
 		sound.PlaySFX("Crash");
 		sound.PlaySFX("Nothing");
@@ -65,10 +70,14 @@ public class SoundAdsTests : Play
 		AudioSource music = sound.mBGMusicPlayer.GetComponent<AudioSource>();
 		sound.OnSlowDown(true);
 		Assert.Equal(0.5f, music.pitch);
+		music.time = 12f;
 		sound.GamePaused();
 		Assert.Equal(1f, music.pitch);
+		Assert.False(music.isPlaying);
 		sound.GameResumed();
 		Assert.Equal(0.5f, music.pitch);
+		Assert.True(music.isPlaying);
+		Assert.Equal(12f, music.time);
 		sound.OnPause();
 		Assert.False(music.isPlaying);
 		sound.OnResume();
