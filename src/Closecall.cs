@@ -28,7 +28,7 @@ public class Closecall : MonoBehaviour
 	{
 		// The first test already rules out eRadio, so this branch runs only when no power-up is
 		// active.
-		if(mGamemanager._PowerUpGenerator._PowerUps != ePowerUps.eRadio && mGamemanager._PowerUpGenerator._PowerUps == ePowerUps.None){
+		if(mGamemanager._PowerUpGenerator._PowerUps != ePowerUps.eRadio && mGamemanager._PowerUpGenerator._PowerUps == ePowerUps.eNone){
 				if(pColl.tag == "Obstacles")
 				{
 					// mbCanPlay stops the sound from repeating more than once every 0.5 seconds.
@@ -40,7 +40,7 @@ public class Closecall : MonoBehaviour
 					}
 				}			
 			}
-		else if(mGamemanager._PowerUpGenerator._PowerUps  != ePowerUps.None && pColl.tag == "Obstacles"){
+		else if(mGamemanager._PowerUpGenerator._PowerUps  != ePowerUps.eNone && pColl.tag == "Obstacles"){
 			VehicalsIsTriggered(pColl);
 		}
 	}

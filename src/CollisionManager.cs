@@ -99,7 +99,7 @@ public class CollisionManager : MonoBehaviour {
 		case "SuperHeroPowerUp":
 			// Vehicle and SuperHero pickups need no power-up, magnet or timer running. SuperHero
 			// also requires the player to be alive.
-			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.None && mGameManager._CoinsGenerator._iMagnetTimer <=0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0 && mGameManager._PlayerController._PlayerActionState != ePlayerActionState.Dead)
+			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.eNone && mGameManager._CoinsGenerator._iMagnetTimer <=0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0 && mGameManager._PlayerController._PlayerActionState != ePlayerActionState.Dead)
 			{
 				Debug.Log(mGameManager._CoinsGenerator.SuperCoinsList.Count);
 				// Super coins are shown only while the SuperHero flight is active.
@@ -114,7 +114,7 @@ public class CollisionManager : MonoBehaviour {
 			}
 			break;
 		case "CarPowerUp":
-			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.None && mGameManager._CoinsGenerator._iMagnetTimer <= 0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0){
+			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.eNone && mGameManager._CoinsGenerator._iMagnetTimer <= 0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0){
 				ResetPlayerForPowerUps();
 				mGameManager._PowerUpGenerator._PowerUps = ePowerUps.eCar;
 				mGameManager._CoinsGenerator.GetPowerUpTimwerValues();
@@ -124,7 +124,7 @@ public class CollisionManager : MonoBehaviour {
 			}
 			break;
 		case "ScooterPowerUp":
-			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.None && mGameManager._CoinsGenerator._iMagnetTimer <= 0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0){
+			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.eNone && mGameManager._CoinsGenerator._iMagnetTimer <= 0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0){
 				ResetPlayerForPowerUps();
 				mGameManager._PowerUpGenerator._PowerUps = ePowerUps.eScooter;
 				mGameManager._CoinsGenerator.GetPowerUpTimwerValues();
@@ -134,7 +134,7 @@ public class CollisionManager : MonoBehaviour {
 			}
 			break;
 		case "AutoRickshawPowerUp":
-			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.None && mGameManager._CoinsGenerator._iMagnetTimer <= 0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0){
+			if(mGameManager._PowerUpGenerator._PowerUps == ePowerUps.eNone && mGameManager._CoinsGenerator._iMagnetTimer <= 0 && mGameManager._CoinsGenerator.miPowerUpTimer <= 0){
 				ResetPlayerForPowerUps();
 				mGameManager._PowerUpGenerator._PowerUps = ePowerUps.eAuto;
 				mGameManager._CoinsGenerator.GetPowerUpTimwerValues();

@@ -12,8 +12,7 @@ public enum eButtonStatus { Enabled, Disabled }
 
 public enum eCameraStatus { eNone, eRotate, eComopleted }
 
-// None is the same value as eNone: some scripts test one name and others set the other.
-public enum ePowerUps { eNone, None = eNone, eMagnet, eRadio, eSuperHero, eCar, eScooter, eAuto }
+public enum ePowerUps { eNone, eMagnet, eRadio, eSuperHero, eCar, eScooter, eAuto }
 
 public enum ePlayerState { Idle, Moving, Collided }
 
