@@ -94,7 +94,7 @@ public class CoinsGenerator : MonoBehaviour {
 	//declared the instance of the superlevelcoins z position variable
 	private float mfsuperCoinZpos = 0f;
 	
-	private UnityEngine.Vector3 mvecSuperCoinPos;
+	private Vector3 mvecSuperCoinPos;
 	
 	[SerializeField]
 	private bool mbOneUpdate;
@@ -365,7 +365,7 @@ public class CoinsGenerator : MonoBehaviour {
 		}
 		
 		//instantiates the coin prefab
-		mCoins = Object.Instantiate(_CoinQuad) as GameObject;
+		mCoins = Object.Instantiate(_CoinQuad);
 		//Adds to the global coins list
 		CoinsList.Add(mCoins);
 		//sets the list coins position 
@@ -420,7 +420,7 @@ public class CoinsGenerator : MonoBehaviour {
 					Destroy(SuperCoinsList[miSuperCoinCount]);
 				}
 			
-			mSuperCoins = Object.Instantiate(_CoinQuad) as GameObject;
+			mSuperCoins = Object.Instantiate(_CoinQuad);
 			// Super coins stay hidden until shown elsewhere.
 			mSuperCoins.SetActive(false);
 			SuperCoinsList.Add(mSuperCoins);

@@ -46,7 +46,7 @@ public class EnvirornmentHandler : MonoBehaviour {
 		// Needs at least four entries in EnvirornmentSet; tiles go at z 0, 260, 520 and 780.
 		for(int i = 0;i <= 3;i++)
 		{
-			mSwappableEnvi = Object.Instantiate(EnvirornmentSet[i]) as Transform;
+			mSwappableEnvi = Object.Instantiate(EnvirornmentSet[i]);
 			mSwappableEnvi.position = mvecPositonToSwap;
 			_fSwappingDistance += 260.0f;
 			//sets the position of the set of array by ßassing the above value for the environmnet
@@ -70,11 +70,11 @@ public class EnvirornmentHandler : MonoBehaviour {
 		// 260, for example 910.
 		if(_fSwappingDistance == GameManager.instance._LevelEdit._LevelDist + 130)
 		{	
-			mSwappableEnvi = Object.Instantiate(_LevelEndEnvi) as Transform;
+			mSwappableEnvi = Object.Instantiate(_LevelEndEnvi);
 		}
 		else
 		{
-			mSwappableEnvi = Object.Instantiate(EnvirornmentSet[_iEnviNumber]) as Transform;
+			mSwappableEnvi = Object.Instantiate(EnvirornmentSet[_iEnviNumber]);
 		}	
 		mSwappableEnvi.position = mvecPositonToSwap;
 		_fSwappingDistance += 260.0f;

@@ -173,11 +173,11 @@ public class GamePlayScreenHandler : GUIItemsManager {
     {
         GameObject cointext = _TotalCoinsText.gameObject;
 
-        CScaleTo scaleUp = cointext.AddComponent<CScaleTo>() as CScaleTo;
-        CScaleTo scaleDown = cointext.AddComponent<CScaleTo>() as CScaleTo;
-        CDelayTime delay = cointext.AddComponent<CDelayTime>() as CDelayTime;
+        CScaleTo scaleUp = cointext.AddComponent<CScaleTo>();
+        CScaleTo scaleDown = cointext.AddComponent<CScaleTo>();
+        CDelayTime delay = cointext.AddComponent<CDelayTime>();
 
-        CSequence sequence = cointext.AddComponent<CSequence>() as CSequence;
+        CSequence sequence = cointext.AddComponent<CSequence>();
 
 
         scaleUp.actionWith(cointext , new Vector2(cointext.transform.localScale.x * 2.0f, cointext.transform.localScale.y * 2.0f) , 0.05f);

@@ -35,7 +35,7 @@ public class HomeScreenHandler : GUIItemsManager {
 	void Start () {
 
 	Init();
-		_menuitemEntry=((GameObject)this._HelpButton.gameObject).GetComponent<MenuItemEntryAnim>();
+		_menuitemEntry=_HelpButton.gameObject.GetComponent<MenuItemEntryAnim>();
 		if (ExternalInterfaceHandler.Instance.BuildType == eEXTERNAL_Build_Type.Custom) {
 			Debug.Log("EndPos");
 			// A Custom build hides the leaderboard, so the help button moves over to x = 0.066 to
@@ -50,7 +50,7 @@ public class HomeScreenHandler : GUIItemsManager {
 		// instance.
 		if (go == null)
 		{
-			go = Instantiate(_Logo) as GameObject;
+			go = Instantiate(_Logo);
 			go.transform.position = pos;
 
 			_GameManager = GameManager.instance;

@@ -86,7 +86,7 @@ public class ScreenManager : MonoBehaviour
 
 	void ShowNextScreen ()
 	{
-		GameObject go = Instantiate (mNextScreen) as GameObject;
+		GameObject go = Instantiate (mNextScreen);
 		go.name = mNextScreen.name;
 		mNextScreen = null;
 		mCurrentScreen = go.GetComponent<GUIItemsManager> ();
