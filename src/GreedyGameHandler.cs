@@ -42,7 +42,7 @@ public class GreedyGameHandler : MonoBehaviour
 	}
 	void CheckForCafeteria()
 	{
-		_arrGreedyObjects[1]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[1]._strUnitId];;
+		_arrGreedyObjects[1]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[1]._strUnitId];
 	}
 	
 	void CheckForBuildingArch()
@@ -52,7 +52,7 @@ public class GreedyGameHandler : MonoBehaviour
 	
 	void CheckForBriberix()
 	{
-		_arrGreedyObjects[3]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[3]._strUnitId];;
+		_arrGreedyObjects[3]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[3]._strUnitId];
 	}
 	
 	void CheckForSignBoards()
@@ -62,7 +62,7 @@ public class GreedyGameHandler : MonoBehaviour
 	
 	void CheckForBusStop()
 	{
-		_arrGreedyObjects[5]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[5]._strUnitId];;
+		_arrGreedyObjects[5]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[5]._strUnitId];
 	}
 	
 	void CheckForPowerUpAuto()
@@ -72,7 +72,7 @@ public class GreedyGameHandler : MonoBehaviour
 	
 	void CheckForPowerUpScooter()
 	{
-		_arrGreedyObjects[7]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[7]._strUnitId];;
+		_arrGreedyObjects[7]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[7]._strUnitId];
 	}
 	
 	void CheckForPowerUpCar()
@@ -82,7 +82,7 @@ public class GreedyGameHandler : MonoBehaviour
 	
 	void CheckForTalletoBuilding()
 	{
-		_arrGreedyObjects[9]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[9]._strUnitId];;
+		_arrGreedyObjects[9]._MatObj.mainTexture = GreedyAdManager.AdUnitTextures[_arrGreedyObjects[9]._strUnitId];
 	}
 	
 	void CheckForTalletoSmallBuilding()

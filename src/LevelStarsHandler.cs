@@ -41,9 +41,7 @@ public class LevelStarsHandler : MonoBehaviour {
         // The object name must have 5 characters before the number; for example "Level12" gives
         // 12, and any other name makes Parse throw.
         var newText = pStr.Substring(5, pStr.Length - 5);
-        int MyNumber = int.Parse(newText);
-        var CurrLevelNum = MyNumber - 1;
-        return CurrLevelNum + 1;
+        return int.Parse(newText);
     }
     private void SerStars()
     {

@@ -8,7 +8,7 @@ public class SuperHeroPowerUpHandler : MonoBehaviour {
     {
         // Any object with one of these tags is destroyed on contact; an object with any other tag
         // passes through.
-        if (other.GetComponent<Collider>().CompareTag("Obstacles") || other.GetComponent<Collider>().CompareTag("Coins") || other.GetComponent<Collider>().CompareTag("MegaCoins") || other.GetComponent<Collider>().CompareTag("RadioTransistesPowerUp") || other.GetComponent<Collider>().CompareTag("MagnetPowerUp") || other.GetComponent<Collider>().CompareTag("TimeCapsulesPowerUp") || other.GetComponent<Collider>().CompareTag("BikesPowerUp") || other.GetComponent<Collider>().CompareTag("CarsPowerUp") || other.GetComponent<Collider>().CompareTag("AutoRickshwasPowerUp"))
+        if (other.CompareTag("Obstacles") || other.CompareTag("Coins") || other.CompareTag("MegaCoins") || other.CompareTag("RadioTransistesPowerUp") || other.CompareTag("MagnetPowerUp") || other.CompareTag("TimeCapsulesPowerUp") || other.CompareTag("BikesPowerUp") || other.CompareTag("CarsPowerUp") || other.CompareTag("AutoRickshwasPowerUp"))
         {
             Destroy(other.gameObject);
         }
