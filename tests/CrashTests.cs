@@ -1,4 +1,4 @@
-// Jobs 14-16 (traffic and crashes, revive, game over), the revive cost, the score and best-score rules, and the
+// Traffic and crashes, the revive and game over, the revive cost, the score and best-score rules, and the
 // level wrap at 15 (CollisionManager's "End" trigger). The crash saves the run's coins into the total before game
 // over scores the run.
 using System.Linq;

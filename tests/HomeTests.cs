@@ -1,4 +1,4 @@
-// Jobs 7 (the runner's home screen) and 8 (the tutorial).
+// The runner's home screen and the tutorial.
 using System.Linq;
 using UnityEngine;
 using Xunit;

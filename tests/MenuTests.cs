@@ -1,4 +1,4 @@
-// Jobs 1-5 (loading, main menu, avatar, currency, credits/help/expired window) and the menu's sound setting.
+// Loading, the main menu, avatar, currency, credits, help and the expired window, and the menu's sound setting.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Job 13 (power-ups) and the pickup rules of CollisionManager: which pickup starts while another power-up, the
+// Power-ups and the pickup rules of CollisionManager: which pickup starts while another power-up, the
 // magnet or a timer runs; durations from the bought upgrade levels (ScoresHandler._powerUpTimerValues indexed by
 // PlayerPrefs "NPowerUpPurchased"). Pickups are placed in front of the player, whose trigger takes them.
 using System.Linq;

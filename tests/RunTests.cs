@@ -1,4 +1,4 @@
-// Jobs 9-12 (run start, swipes, road and scenery, coins) and the lane and jump rules; RunPlay holds what the
+// The run's start, swipes, road and scenery, coins, and the lane and jump rules; RunPlay holds what the
 // runner's tests share. The first run (seed 1) is level 11: taxis at z 70 (middle), 150 (left), 230 (middle)
 // drive on at 10 a second, a bus at 310 (right) comes on, the first coin row lies in the middle lane at 110-235.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Jobs 17-19 (pause, level end, level map) and the stars rules.
+// Pause, the level end, the level map and the stars rules.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 20 (shop) and its rules: upgrade prices and saved levels, coin packs through the store, earning coins once.
+// The shop and its rules: upgrade prices and saved levels, coin packs through the store, earning coins once.
 using UnityEngine;
 using Xunit;
 

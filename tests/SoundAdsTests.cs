@@ -1,4 +1,4 @@
-// Jobs 21-24 (settings, sound, ads, scenery effects) and the rule that saved sound settings silence the game.
+// Settings, sound, ads and scenery effects, and the rule that saved sound settings silence the game.
 using System.Linq;
 using GreedyGame.Runtime.Common;
 using UnityEngine;

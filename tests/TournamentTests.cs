@@ -1,4 +1,4 @@
-// Job 6 (a tournament run) and its offline fallback for the best score.
+// A tournament run and its offline fallback for the best score.
 using System;
 using UnityEngine;
 using Xunit;
