@@ -99,9 +99,9 @@ public class CoinsGenerator : MonoBehaviour {
 	[SerializeField]
 	private bool mbOneUpdate;
 	
-	private int miSC_Xpos=0;
-	
 	private int miSC_Count=0;
+	
+	private int miSC_Xpos=0;
 	
 	private bool mbCanChange =false;
 	
@@ -446,27 +446,27 @@ public class CoinsGenerator : MonoBehaviour {
 	{
 		if(!mbCanChange)
 		{
-			miSC_Xpos++;
-			if(miSC_Xpos>=3)
+			miSC_Count++;
+			if(miSC_Count>=3)
 			{
 				mbCanChange = true;
 			}
 		}
 		else if(mbCanChange)
 		{
-			if(miSC_Xpos>=3)
+			if(miSC_Count>=3)
 			{
-				miSC_Count = Random.Range(0,3);
+				miSC_Xpos = Random.Range(0,3);
 			}
-			miSC_Xpos--;
+			miSC_Count--;
 			
-			if(miSC_Xpos<=0)
+			if(miSC_Count<=0)
 			{
 				mbCanChange = false;
 			}
 		}
 		
-	switch(miSC_Count)
+	switch(miSC_Xpos)
 		{
 		case 0:
 			mvecSuperCoinPos.x = -4.5f;

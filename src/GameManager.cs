@@ -145,7 +145,7 @@ public class GameManager : MonoBehaviour {
 		//loads the gameplay screen
 		instance._MainScreenManger.LoadScreen		(	"GamePlayScreen"	);
 		instance._LevelEdit.ResetLevelTime();
-		instance._ObstacleManager.miHelper =70.0f;
+		instance._ObstacleManager.mfNextVehicleZ =70.0f;
 	}
 
 

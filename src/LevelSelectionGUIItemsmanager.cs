@@ -52,7 +52,7 @@ public class LevelSelectionGUIItemsmanager : GUIItemsManager
 				GameManager.instance._MainScreenManger.LoadScreen("GamePlayScreen");
 				GameManager.instance._LevelEdit.ResetLevelTime();
 				// Set every time Play is pressed.
-				GameManager.instance._ObstacleManager.miHelper = 70;
+				GameManager.instance._ObstacleManager.mfNextVehicleZ = 70;
 			}
 			if (item.name == "UpGradesButton")
 			{

@@ -2,8 +2,8 @@
  * Spawns obstacle prefabs on three independent timers. Each frame Update advances three counters
  * and runs the three timer methods. When a counter reaches its threshold from _FreqOfGenerarion,
  * the timer resets it, instantiates a prefab from _VehToBeUsed and places it at this spawner's x
- * and y, with z taken from _ObstacleManager.miHelper. A timer whose slot the array lacks spawns
- * nothing.
+ * and y, with z taken from _ObstacleManager.mfNextVehicleZ. A timer whose slot the array lacks
+ * spawns nothing.
  */
 using UnityEngine;
 
@@ -108,7 +108,7 @@ public class Level_0 : MonoBehaviour {
 		InstantiateObj.position = new Vector3 (
 			transform.position.x, 
 			transform.position.y, 
-			_ObstacleManager.miHelper);
+			_ObstacleManager.mfNextVehicleZ);
 	}
 
 
@@ -116,13 +116,13 @@ public class Level_0 : MonoBehaviour {
 	{
 		switch (pIndex) 
 		{
-			case 0: InstantiateObj.position.Set (-4f, 0.5f, _ObstacleManager.miHelper);
+			case 0: InstantiateObj.position.Set (-4f, 0.5f, _ObstacleManager.mfNextVehicleZ);
 					break;
 
-			case 1: InstantiateObj.position.Set (0f, 0.5f, _ObstacleManager.miHelper);
+			case 1: InstantiateObj.position.Set (0f, 0.5f, _ObstacleManager.mfNextVehicleZ);
 					break;
 
-			case 2: InstantiateObj.position.Set (4f, 0.5f, _ObstacleManager.miHelper);
+			case 2: InstantiateObj.position.Set (4f, 0.5f, _ObstacleManager.mfNextVehicleZ);
 					break;		
 		}
 	}

@@ -1,7 +1,7 @@
 /*
  * Places the loaded level's vehicles ahead of the player, one a frame while the game is ready or
- * played. Each goes in a random lane at z = miHelper, which then moves on by _fGap, until miHelper
- * is _fDistanceAhead past the player or TotalVehicles are placed. The first round of the level's
+ * played. Each goes in a random lane at z = mfNextVehicleZ, which then moves on by _fGap, until
+ * mfNextVehicleZ is _fDistanceAhead past the player or TotalVehicles are placed. The first round of the level's
  * types (each _iCount times, in list order) goes to Vehicles, the copies after it to ClonedVehicles.
  */
 using UnityEngine;
@@ -14,7 +14,7 @@ public class ObstacleManager : MonoBehaviour {
 	public int _iLevelToLoad;
 
 	//z where the next vehicle goes
-	public float miHelper = 70.0f;
+	public float mfNextVehicleZ = 70.0f;
 
 	public int TotalVehicles;
 
@@ -36,7 +36,7 @@ public class ObstacleManager : MonoBehaviour {
 		GameManager gameManager = GameManager.instance;
 		PlayerController player = PlayerController.PlayerInstace;
 		int placed = Vehicles.Count + ClonedVehicles.Count;
-		if ((gameManager._eGamestates != eGameStates.eGameReady && gameManager._eGamestates != eGameStates.eGameplay) || placed >= TotalVehicles || miHelper > player.mPlayerTransform.position.z + _fDistanceAhead)
+		if ((gameManager._eGamestates != eGameStates.eGameReady && gameManager._eGamestates != eGameStates.eGameplay) || placed >= TotalVehicles || mfNextVehicleZ > player.mPlayerTransform.position.z + _fDistanceAhead)
 		{
 			return;
 		}
@@ -60,13 +60,13 @@ public class ObstacleManager : MonoBehaviour {
 		Transform vehicle = Instantiate (types [i]._Vehicle);
 		//the player's lanes: its starting x, and _HorizontalRangeToShift to either side
 		float x = player.mInitialPlayerPos.x + (Random.Range (0, 3) - 1) * player._PlayerMovementValues._HorizontalRangeToShift;
-		vehicle.position = new Vector3 (x, vehicle.position.y, miHelper);
+		vehicle.position = new Vector3 (x, vehicle.position.y, mfNextVehicleZ);
 		if (vehicle.GetComponent<VehiclesHandler> () != null)
 		{
 			vehicle.GetComponent<VehiclesHandler> ()._fSpeed = types [i]._fSpeed;
 		}
 		(placed < round ? Vehicles : ClonedVehicles).Add (vehicle);
-		miHelper += _fGap;
+		mfNextVehicleZ += _fGap;
 	}
 
 	/// <summary>
@@ -86,7 +86,7 @@ public class ObstacleManager : MonoBehaviour {
 		}
 		Vehicles.Clear ();
 		ClonedVehicles.Clear ();
-		miHelper = 70.0f;
+		mfNextVehicleZ = 70.0f;
 	}
 
 	public void ResetObstacles ()
