@@ -155,7 +155,7 @@ public class CollisionManager : MonoBehaviour {
 		// from a known pose.
 		Vector3 PlayerPosn = mGameManager._PlayerController.mPlayerTransform.position;
 		PlayerPosn.y = 1.92f;
-		mGameManager._PlayerController.mPlayerBody.velocity = new Vector3(0,0,0);
+		mGameManager._PlayerController.mPlayerBody.velocity = Vector3.zero;
 		mGameManager._PlayerController.mPlayerTransform.position = PlayerPosn;
 		}
 	

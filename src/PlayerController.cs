@@ -732,7 +732,7 @@ public class PlayerController : MonoBehaviour {
     {
         GameManager.instance._ScoreHandler.UpdateTotalCoins();
         yield return new WaitForSeconds(0);
-        mPlayerBody.velocity = new Vector3(0, 0, 0);
+        mPlayerBody.velocity = Vector3.zero;
         if (GameManager._IsIGLRunning)
         {
             GameObject.Find("GameStateManager").GetComponent<GameStateManager>().SelectEndGame();
@@ -771,7 +771,7 @@ public class PlayerController : MonoBehaviour {
     {
         _PlayerState = ePlayerState.Idle;
         _PlayerActionState = ePlayerActionState.Celeberate;
-        mPlayerBody.velocity = new Vector3(0, 0, 0);
+        mPlayerBody.velocity = Vector3.zero;
         PlayCeleberateAnimation();
         mGameManger._eGamestates = eGameStates.eGameOver;
     }

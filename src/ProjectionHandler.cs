@@ -42,7 +42,7 @@ public class ProjectionHandler : MonoBehaviour {
 			if(totaldist != 0)
 				mfPlayerspeed = ((mfTargetDistance * 2.2f) / totaldist);
 			
-			_CharecterIndigator.transform.Translate((new Vector3 (0, 1, 0)) * mfPlayerspeed);
+			_CharecterIndigator.transform.Translate(Vector3.up * mfPlayerspeed);
 		}
 	}
 }
