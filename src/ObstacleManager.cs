@@ -1,8 +1,9 @@
 /*
  * Places the loaded level's vehicles ahead of the player, one a frame while the game is ready or
  * played. Each goes in a random lane at z = mfNextVehicleZ, which then moves on by _fGap, until
- * mfNextVehicleZ is _fDistanceAhead past the player or TotalVehicles are placed. The first round of the level's
- * types (each _iCount times, in list order) goes to Vehicles, the copies after it to ClonedVehicles.
+ * mfNextVehicleZ is _fDistanceAhead past the player or TotalVehicles are placed. The first round of
+ * the level's types (each _iCount times, in list order) goes to Vehicles, the copies after it to
+ * ClonedVehicles.
  */
 using UnityEngine;
 using System.Collections.Generic;
