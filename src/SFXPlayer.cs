@@ -25,7 +25,7 @@ public class SFXPlayer : MonoBehaviour
 	/// <summary>
 	/// Each source's playback position, recorded by GamePaused and written back by GameResumed.
 	/// </summary>
-	private Dictionary<AudioSource, float> mfTime = new Dictionary<AudioSource, float>();
+	private Dictionary<AudioSource, float> mSourceTimes = new Dictionary<AudioSource, float>();
 	
 	public bool MuteStatus{
 		get{
@@ -153,7 +153,7 @@ public class SFXPlayer : MonoBehaviour
 		AudioSource[] a = (AudioSource[])GameObject.FindObjectsOfType(typeof(AudioSource));
 		foreach(AudioSource source in a)
 		{
-			mfTime[source] = source.time;
+			mSourceTimes[source] = source.time;
 			source.Stop();
 		}
 	}
@@ -164,7 +164,7 @@ public class SFXPlayer : MonoBehaviour
 		foreach(AudioSource source in a)
 		{
 			source.Play();
-			source.time = mfTime.ContainsKey(source) ? mfTime[source] : 0;
+			source.time = mSourceTimes.ContainsKey(source) ? mSourceTimes[source] : 0;
 		}
 	}
 }
